@@ -1,0 +1,270 @@
+using System;
+using System.ComponentModel;
+using System.Drawing.Design;
+
+using Siemens.Automation.ObjectFrame;
+using Siemens.Automation.Basics;
+using Siemens.Automation.Basics.DataBinding;
+using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Utilities;
+using System.Diagnostics.CodeAnalysis;
+
+namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic 
+{
+    /// <summary>
+    /// This class displays the AttributeItemID modal dialog. It allows  user to select OPC item.
+    /// </summary>
+    public class TriggerItemidOpcItemBrowserModal : UITypeEditorBase, IDisposable
+    {
+        #region Member Variables
+
+        // Hosted OPC item browser control
+        private OpcdaItemBrowser m_HostedControl;
+
+        // This member variable has the current Core Object information.
+        private ICoreObject m_CoreObject;
+
+        // declaration of a parent ICoreObjec
+        private ICoreObject m_ParentCoreObject;
+
+        //Opc Server Adapter
+        private IPropertyAdapter m_OpcDaOpcServerConfigAdapter;
+        //NodeName Adapter
+        private IPropertyAdapter m_OpcDaNodeNameConfigAdapter;
+        //Class ID Adapter
+        private IPropertyAdapter m_OpcDaClassIdConfigAdapter;
+
+        private string m_DataType               = String.Empty;
+        private string m_OpcDaNodeName         = String.Empty;
+        private string m_OpcDaClassId          = String.Empty;
+        private string m_StdString              = String.Empty;
+
+        // To hold the browsed item
+        private string m_BrowsedItem = String.Empty;
+
+        // declaration of the working context
+        private IWorkingContext m_WorkingContext;
+
+        //Obtained Access Rights for the item selected
+        private string m_AccessRights = String.Empty;
+
+        #endregion
+
+        #region Constructors
+
+        /// <summary>
+        /// Default constructor.
+        /// TriggerItemidOpcItemBrowserModal:
+        /// </summary>
+        /// <param name="coreObject">coreObject</param>
+        /// <param name="workingContext">workingContext</param>
+        public TriggerItemidOpcItemBrowserModal(ICoreObject coreObject, IWorkingContext workingContext)
+        {
+            m_CoreObject     = coreObject;
+            m_WorkingContext = workingContext;
+            m_HostedControl  = null;
+        }
+
+        #endregion
+
+        #region Public Methods
+
+        /// <summary>
+        /// This method overrides the base class hosted control.
+        /// HostedControl:
+        /// </summary>
+        /// <param name="value">value</param>
+        /// <returns>returns Control object</returns>
+        [SuppressMessage("Microsoft.Reliability", "CA2000:DisposeObjectsBeforeLosingScope", Justification = "m_HostedControl instance will be disposed in HostedControl.Dispose.")]
+        protected override System.Windows.Forms.Control HostedControl(Object value)
+        {
+            if (null == m_HostedControl)
+            {
+                try
+                {
+                    // Getting linked properties.
+                    m_ParentCoreObject = m_CoreObject.GetParent();
+                    m_ParentCoreObject = m_ParentCoreObject.GetLinkedObject(
+                        "Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.LinkData.Provider",
+                        GetLinkedObjectsFlags.FilterOfKeyProperty |
+                        GetLinkedObjectsFlags.FilterOfLinkType |
+                        GetLinkedObjectsFlags.SearchReferenceRecursive);
+                    // Getting linked properties container.
+                    IPropertyContainer lBasePropertyContainer =
+                        ((IServiceProvider)m_ParentCoreObject).GetService(typeof(IPropertyContainer)) as IPropertyContainer;
+
+                    m_OpcDaOpcServerConfigAdapter = lBasePropertyContainer["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IOPCServerData.OPCServer"];
+                    if (null != m_OpcDaOpcServerConfigAdapter)
+                    {
+                        m_StdString = m_OpcDaOpcServerConfigAdapter.PropertyValue.ToString();
+                    }
+                    m_OpcDaNodeNameConfigAdapter = lBasePropertyContainer["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IOPCServerData.NodeName"];
+                    if (null != m_OpcDaNodeNameConfigAdapter)
+                    {
+                        m_OpcDaNodeName= m_OpcDaNodeNameConfigAdapter.PropertyValue.ToString();
+                    }
+                    m_OpcDaClassIdConfigAdapter = lBasePropertyContainer["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IOPCServerData.CLSID"];
+                    if (null != m_OpcDaClassIdConfigAdapter)
+                    {
+                        m_OpcDaClassId = m_OpcDaClassIdConfigAdapter.PropertyValue.ToString();
+                    }
+
+                   	// initializing the ItemIDBrowserModal control if Null
+                    m_HostedControl = new OpcdaItemBrowser(m_StdString, m_OpcDaNodeName, m_OpcDaClassId, m_CoreObject, m_WorkingContext);
+                    m_HostedControl.OpcRegisterCallBack(new OpcdaItemBrowser.OpcItemBrowserClickCallback(OpcItemSelectedCallbackFunc));
+                }
+                catch (OutOfMemoryException)
+                {
+                    m_HostedControl = null;
+                }
+            }
+                       
+            return m_HostedControl;
+        }
+
+
+        /// <summary>
+        /// This method overrides the base class styles.
+        /// GetEditStyle:
+        /// </summary>
+        /// <param name="context">context</param>
+        /// <returns>returns UITypeEditorEditStyle with Modal type</returns>
+        public override UITypeEditorEditStyle GetEditStyle(ITypeDescriptorContext context)
+        {
+            return UITypeEditorEditStyle.Modal;
+        }
+
+        /// <summary>
+        /// PerformCleanUp - method overrides base class hostedControl.
+        /// </summary>
+        protected override void PerformCleanUp()
+        {
+            try
+            {
+                m_HostedControl.Dispose();
+            }
+            finally
+            {
+                m_HostedControl = null;
+            }
+        }
+
+        /// <summary>
+        /// This method overrides the value End method.
+        /// </summary>
+        /// <returns>returns Object (string type)</returns>
+        protected override System.Object Value
+        {
+            get
+            {
+                // Getting instance of ServerConnectionManager
+                string lValue = String.Empty;
+                String lEmptyString = string.Empty;
+
+                if (m_BrowsedItem.Length != 0)
+                {
+                    System.IServiceProvider serviceProvider = (System.IServiceProvider)m_CoreObject;
+
+                    // Getting linked properties container.
+                    IPropertyContainer lPropertyContainer =
+                        serviceProvider.GetService(typeof(IPropertyContainer)) as IPropertyContainer;
+
+                    ServerConnectionManager lScmInstance = ServerConnectionManager.SingletonInstance;
+
+                    IPropertyAdapter lDataTypeAdapter = lPropertyContainer["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IOPCAndOPCXMLSettingsData.TriggerType"];
+                    if (null != lPropertyContainer)
+                    {
+                        // Checking the validation for the item ID.
+                        if (null != m_BrowsedItem
+                            && !String.IsNullOrEmpty(m_AccessRights)
+                            && !m_AccessRights.Equals("readable"))
+                        {
+                            lValue = m_BrowsedItem;
+                            if (null != lDataTypeAdapter)
+                            {
+                                lDataTypeAdapter.PropertyValue = m_DataType; 
+                            } 
+                        }
+                        else
+                        {
+                            if (null != lDataTypeAdapter)
+                            {
+                                lDataTypeAdapter.PropertyValue = lEmptyString;                               
+                            } 
+                        }
+                    }
+                }                    
+                return lValue;
+            }
+        }
+
+        /// <summary>
+        /// This method overrides the hasAcknowledgeArea property.
+        /// HasAcknowledgeArea:
+        /// </summary>
+        /// <returns>returns always false</returns>
+        protected override bool HasAcknowledgeArea
+        {
+            get { return false; }
+        }
+
+        /// <summary>
+        /// This method overrides the isDropDownResizable property.
+        /// IsDropDownResizable:
+        /// </summary>
+        /// <returns>returns always true</returns>
+        public override bool IsDropDownResizable
+        {
+            get{ return true;}
+        }
+
+        /// <summary>
+        /// This method overrides the getPaintValueSupported property.
+        /// GetPaintValueSupported:
+        /// </summary>
+        /// <returns>returns always false</returns>
+        public override bool GetPaintValueSupported(System.ComponentModel.ITypeDescriptorContext context)
+        {
+            return false;
+        }
+
+
+        /// <summary>
+        /// Calls user callback function.
+        /// OpcItemSelectedCallbackFunc:
+        /// </summary>
+        /// <param name="itemId">Item Id</param>
+        /// <param name="accessRights">,Access rights as string</param>
+        /// <param name="idataType">,DataType of the selected item</param>
+        /// <param name="array">,true/false Property for each item</param>
+        public void OpcItemSelectedCallbackFunc(string itemId, string accessRights, string idataType, bool array)
+        {
+            m_AccessRights = accessRights;
+            m_BrowsedItem  = itemId;
+            m_DataType     = idataType;
+        }
+
+        /// <summary>
+        /// Dispose: overloaded Dispose(bool dispose) for TriggerItemidOpcItemBrowserModal class to release memory.
+        /// </summary>
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        /// <summary>
+        /// Dispose: - Dispose(Bool) method for TriggerItemidOpcItemBrowserModal to release memory.
+        /// </summary>
+        /// <param name="disposing">boolean varibale in</param>
+        protected virtual void Dispose(bool disposing)
+        {
+            if (disposing && m_HostedControl != null)
+            {
+                m_HostedControl.Dispose();
+                m_HostedControl = null;
+            }
+        }
+
+        #endregion
+    }
+}
