@@ -11,6 +11,8 @@ using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common;
 
 namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic
 {
+    using Common = Siemens.Welrator.Hmi.WinCCIDB.Common;
+
     /// <summary>
     /// Number of Transaction textbox adapter
     /// </summary>

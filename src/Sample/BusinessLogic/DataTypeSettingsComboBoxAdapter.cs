@@ -12,15 +12,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic
     using Siemens.Automation.FrameApplication;
     using Siemens.Automation.ObjectFrame;
     using Siemens.Automation.ObjectFrame.Events;
-    using Siemens.Automation.ObjectFrame.Plugs;
     using Siemens.Automation.ObjectFrame.Meta;
-    using Siemens.Automation.UI.Controls.Common;
-    using Siemens.Automation.UI.Controls.Extensions;
-    using Siemens.Automation.UI.Controls.Adapters;
-    using Siemens.Automation.UI.Controls.Types;
-    using Siemens.Automation.UI.Controls.TypeConverters;
-    using Siemens.Automation.UI.Controls.PropertyAdapters.Adapters;
-    using Siemens.Automation.UI.Controls.PropertyAdapters.Events;
     using Siemens.Welrator.Hmi.WinCCIDB.Common;
     using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common;
     using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData;

@@ -9,13 +9,8 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic
     using Siemens.Automation.ObjectFrame;
     using Siemens.Automation.Basics.DataBinding;
 
-    using Siemens.Automation.UI.Controls.Common;
-    using Siemens.Automation.UI.Controls.Extensions;
-    using Siemens.Automation.UI.Controls.Adapters;
-    using Siemens.Automation.UI.Controls.Types;
 
     using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData;
-    using Siemens.Automation.UI.Controls.PropertyAdapters.Adapters;
     using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common;
     #endregion
 

@@ -6,11 +6,8 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic
     using Siemens.Automation.ObjectFrame;
     using Siemens.Automation.Basics.DataBinding;
     using Siemens.Automation.Basics;
-    using Siemens.Automation.UI.Controls.PropertyAdapters.Adapters;
-    using Siemens.Automation.UI.Controls.PropertyAdapters.Events;
     using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common;
     using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData;
-    using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.DataServer;
 
 
 

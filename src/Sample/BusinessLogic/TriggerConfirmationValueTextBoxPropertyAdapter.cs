@@ -9,13 +9,9 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic
     using Siemens.Automation.Basics;
     using Siemens.Automation.Basics.DataBinding;
     using Siemens.Automation.ObjectFrame.Events;
-    using Siemens.Automation.ObjectFrame.Plugs;
     using Siemens.Automation.ObjectFrame.Meta;
     using Siemens.Automation.ObjectFrame;
     using Siemens.Automation.FrameApplication;
-    using Siemens.Automation.UI.Controls.Types;
-    using Siemens.Automation.UI.Controls.PropertyAdapters.Adapters;
-    using Siemens.Automation.UI.Controls.PropertyAdapters.Events;
 
     using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData;
     using Siemens.Welrator.Hmi.WinCCIDB.Common;

@@ -6,11 +6,8 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic
     using Siemens.Automation.Basics;
     using Siemens.Automation.Basics.DataBinding;
     using Siemens.Automation.ObjectFrame.Events;
-    using Siemens.Automation.ObjectFrame.Plugs;
     using Siemens.Automation.ObjectFrame.Meta;
     using Siemens.Automation.ObjectFrame;
-    using Siemens.Automation.UI.Controls.PropertyAdapters.Adapters;
-    using Siemens.Automation.UI.Controls.PropertyAdapters.Events;
     using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData;
     using Siemens.Welrator.Hmi.WinCCIDB.Common;
     using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common;

@@ -6,6 +6,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.Views
     using Siemens.Automation.Basics.DataBinding;
     using Siemens.Automation.ObjectFrame;
     using Siemens.Automation.UI.Controls;
+    using Common = Siemens.Welrator.Hmi.WinCCIDB.Common;
     using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData;
     using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Utilities;
     using Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic;

@@ -1,6 +1,5 @@
 using Siemens.Automation.UI.Controls;
 using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common;
-using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Helper;
 
 namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.Views
 {
