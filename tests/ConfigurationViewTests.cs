@@ -1,0 +1,91 @@
+using System.Windows.Forms;
+using Siemens.Automation.ObjectFrame;
+using Siemens.Welrator.Hmi.WinCCIDB.Common;
+using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData;
+using Xunit;
+
+namespace OPCDataAccess.Tests
+{
+    /// <summary>
+    /// Jobs 1 and 2: the provider and consumer configuration views, driven as a user would.
+    /// </summary>
+    public class ConfigurationViewTests
+    {
+        private const string SimaticNetClsId = "{6E5A2C41-3B8F-4D27-9C1E-82F4A7B05D13}";
+
+        [Fact]
+        public void ProviderServerIsChosenInTheServerBrowserAndNodeNameIsEdited()
+        {
+            using (ViewHarness harness = new ViewHarness())
+            {
+                Control view = harness.Open(harness.Model.Provider);
+                IOPCServerData server = (IOPCServerData)harness.Model.Provider.GetAttributeSet(typeof(IOPCServerData));
+
+                ViewHarness.EditWithBrowser(ViewHarness.Find<TextBox>(view, "OpcServerTextBox"), "ServerListView", "OPC.SimaticNET");
+                Assert.Equal("OPC.SimaticNET", server.OPCServer);
+                Assert.Equal("localhost", server.NodeName);
+                Assert.Equal(SimaticNetClsId, server.CLSID);
+                Assert.Equal("OPC.SimaticNET", ViewHarness.Find<TextBox>(view, "OpcServerTextBox").Text);
+
+                ViewHarness.Find<TextBox>(view, "NodeNameTextBox").Text = "PLANT-PC2";
+                Assert.Equal("PLANT-PC2", server.NodeName);
+            }
+        }
+
+        [Fact]
+        public void ConsumerBadQualityItemIsBrowsedOnItsServer()
+        {
+            using (ViewHarness harness = new ViewHarness())
+            {
+                Control view = harness.Open(harness.Model.Consumer);
+                CoreObject consumer = harness.Model.Consumer;
+                TextBox itemBox = ViewHarness.Find<TextBox>(view, "ItemIDTextBox");
+                Assert.Equal(Resources.ResourceManager.GetString("OPCDA_ConfigConsumerOPCServerLabelResX"), ViewHarness.Find<GroupBox>(view, "ConfigureOPCDAGroupBox").Text);
+                ViewHarness.EditWithBrowser(ViewHarness.Find<TextBox>(view, "OpcServerTextBox"), "ServerListView", "Matrikon.OPC.Simulation.1");
+
+                ViewHarness.EditWithBrowser(itemBox, "ItemListView", "Bucket Brigade.Real4");
+                Assert.Equal("Bucket Brigade.Real4", ((IItemID)consumer.GetAttributeSet(typeof(IItemID))).ItemID);
+                Assert.Equal("Float", ((IDataType)consumer.GetAttributeSet(typeof(IDataType))).DataType);
+                Assert.Equal("Float", ViewHarness.Find<ComboBox>(view, "DataTypeComboBox").Text);
+                Assert.Equal(18, ViewHarness.Find<ComboBox>(view, "DataTypeComboBox").Items.Count);
+
+                ViewHarness.EditWithBrowser(itemBox, "ItemListView", "Random.Int2");
+                Assert.Equal(string.Empty, ((IItemID)consumer.GetAttributeSet(typeof(IItemID))).ItemID);
+                Assert.Equal(string.Empty, ((IDataType)consumer.GetAttributeSet(typeof(IDataType))).DataType);
+            }
+        }
+
+        [Fact]
+        public void ConsumerAsyncWriteTogglesTheValidatedNumberOfTransactions()
+        {
+            using (ViewHarness harness = new ViewHarness())
+            {
+                Control view = harness.Open(harness.Model.Consumer);
+                INumberOfTransaction transactions = (INumberOfTransaction)harness.Model.Consumer.GetAttributeSet(typeof(INumberOfTransaction));
+                CheckBox asyncWrite = ViewHarness.Find<CheckBox>(view, "AsyncWriteCheckBox");
+                TextBox numberBox = ViewHarness.Find<TextBox>(view, "NumberofTransactionTextBox");
+                ErrorProvider errors = Siemens.Automation.UI.Controls.ErrorProvider.GetRegistered(numberBox);
+                Assert.False(numberBox.Enabled);
+
+                asyncWrite.Checked = true;
+                Assert.Equal(10, transactions.NumberOfTransaction);
+                Assert.True(numberBox.Enabled);
+                Assert.Equal("10", numberBox.Text);
+
+                foreach (string refused in new[] { "0", "41" })
+                {
+                    numberBox.Text = refused;
+                    Assert.Equal(10, transactions.NumberOfTransaction);
+                    Assert.Equal(Resources.COM_ConsumerNumberofTransErrInfoResX, errors.GetError(numberBox));
+                }
+                numberBox.Text = "25";
+                Assert.Equal(25, transactions.NumberOfTransaction);
+                Assert.Equal(string.Empty, errors.GetError(numberBox));
+
+                asyncWrite.Checked = false;
+                Assert.Equal(0, transactions.NumberOfTransaction);
+                Assert.False(numberBox.Enabled);
+            }
+        }
+    }
+}

@@ -1,0 +1,85 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using OPCDataAccess.Example;
+using Siemens.Automation.FrameApplication;
+using Siemens.Automation.ObjectFrame;
+using Siemens.Automation.ObjectFrame.Meta;
+
+namespace OPCDataAccess.Tests
+{
+    /// <summary>
+    /// Opens objects of the example model as the example host does, and finds the controls and
+    /// dialogs of the views.
+    /// </summary>
+    public sealed class ViewHarness : IDisposable
+    {
+        private readonly Form m_Window = new Form();
+        private readonly EngineeringHost m_Host;
+
+        public ViewHarness()
+        {
+            Model = new ExampleModel(Registration.Load(Program.RegistrationFile));
+            m_Host = new EngineeringHost(Registration.Load(Program.RegistrationFile));
+            m_Host.ViewOpened += (sender, e) =>
+            {
+                m_Window.Controls.Clear();
+                m_Window.Controls.Add(e.View);
+            };
+            m_Window.Show();
+        }
+
+        public ExampleModel Model { get; private set; }
+
+        /// <summary>
+        /// Sends Application.EditObject for the object and returns the view shown.
+        /// </summary>
+        public Control Open(CoreObject coreObject)
+        {
+            m_Host.EditObject(coreObject);
+            m_Window.ActiveControl = null;
+            return m_Window.Controls[0];
+        }
+
+        /// <summary>
+        /// The control of the name in the view.
+        /// </summary>
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>
+        /// Clicks the "..." button of the text box and, in the dialog that opens, selects the row
+        /// of the list view whose first column is the text, then clicks OK (or Cancel for null).
+        /// </summary>
+        public static void EditWithBrowser(TextBox textBox, string listViewName, string rowText)
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Modal);
+                if (dialog == null)
+                {
+                    return;
+                }
+                timer.Stop();
+                ListView list = Find<ListView>(dialog, listViewName);
+                ListViewItem row = list.Items.Cast<ListViewItem>().FirstOrDefault(item => item.Text == rowText);
+                if (row != null)
+                {
+                    row.Selected = true;
+                }
+                dialog.DialogResult = row == null ? DialogResult.Cancel : DialogResult.OK;
+            };
+            timer.Start();
+            textBox.Controls.OfType<Button>().Single().PerformClick();
+            timer.Dispose();
+        }
+
+        public void Dispose()
+        {
+            m_Window.Dispose();
+        }
+    }
+}
