@@ -41,6 +41,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.Views
             this.ChangeRateTextBox = new Siemens.Automation.UI.Controls.TextBox();
             this.SendOnlyChangedValuesRadioButton = new Siemens.Automation.UI.Controls.RadioButton();
             this.ItemForTransactionSecurityTextBox = new Siemens.Automation.UI.Controls.TextBox();
+            this.RemoveButton = new System.Windows.Forms.Button();
             this.ItemForTransactionSecurityLabel = new Siemens.Automation.UI.Controls.Label();
             this.TriggerGroupBox = new Siemens.Automation.UI.Controls.GroupBox();
             this.DataTypeComboBox = new Siemens.Automation.UI.Controls.ComboBox();
@@ -74,6 +75,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.Views
             this.GroupConfigurationGroupBox.Controls.Add(this.ChangeRateTextBox);
             this.GroupConfigurationGroupBox.Controls.Add(this.SendOnlyChangedValuesRadioButton);
             this.GroupConfigurationGroupBox.Controls.Add(this.ItemForTransactionSecurityTextBox);
+            this.GroupConfigurationGroupBox.Controls.Add(this.RemoveButton);
             this.GroupConfigurationGroupBox.Controls.Add(this.ItemForTransactionSecurityLabel);
             this.GroupConfigurationGroupBox.GroupBoxStyle = Siemens.Automation.UI.Controls.GroupBoxStyles.Strong;
             this.GroupConfigurationGroupBox.Location = new System.Drawing.Point(12, 36);
@@ -201,6 +203,16 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.Views
             this.ItemForTransactionSecurityTextBox.Size = new System.Drawing.Size(267, 18);
             this.ItemForTransactionSecurityTextBox.TabIndex = 18;
             this.ItemForTransactionSecurityTextBox.Text = "";
+            // 
+            // RemoveButton
+            // 
+            this.RemoveButton.Location = new System.Drawing.Point(546, 182);
+            this.RemoveButton.Name = "RemoveButton";
+            this.RemoveButton.Size = new System.Drawing.Size(66, 20);
+            this.RemoveButton.TabIndex = 19;
+            this.RemoveButton.Text = "Remove";
+            this.RemoveButton.UseVisualStyleBackColor = true;
+            this.RemoveButton.Click += new System.EventHandler(this.RemoveButton_Click);
             // 
             // ItemForTransactionSecurityLabel
             // 
@@ -371,6 +383,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.Views
         private Label ChangeRateLabel;
         private TextBox ChangeRateTextBox;
         private TextBox ItemForTransactionSecurityTextBox;
+        private System.Windows.Forms.Button RemoveButton;
         private Label ItemForTransactionSecurityLabel;
         private GroupBox TriggerGroupBox;
         private TextBox TriggerConfirmationValueTextBox;

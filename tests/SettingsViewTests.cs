@@ -1,0 +1,143 @@
+using System.Linq;
+using System.Windows.Forms;
+using Siemens.Automation.Basics.DataBinding;
+using Siemens.Welrator.Hmi.WinCCIDB.Common;
+using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common;
+using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData;
+using Xunit;
+
+namespace OPCDataAccess.Tests
+{
+    /// <summary>
+    /// Job 3: the provider settings view and the rules it rests on.
+    /// </summary>
+    public class SettingsViewTests
+    {
+        private const string ModelData = "Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.";
+
+        [Fact]
+        public void SettingsAreEditedAsAUserWould()
+        {
+            using (ViewHarness harness = new ViewHarness())
+            {
+                ((IOPCServerData)harness.Model.Provider.GetAttributeSet(typeof(IOPCServerData))).OPCServer = "Matrikon.OPC.Simulation.1";
+                Control view = harness.Open(harness.Model.Settings);
+                IUpdateTime updateTime = (IUpdateTime)harness.Model.Settings.GetAttributeSet(typeof(IUpdateTime));
+                IOPCAndOPCXMLSettingsData settings = (IOPCAndOPCXMLSettingsData)harness.Model.Settings.GetAttributeSet(typeof(IOPCAndOPCXMLSettingsData));
+                ITriggerItemAndConfirmation trigger = (ITriggerItemAndConfirmation)harness.Model.Settings.GetAttributeSet(typeof(ITriggerItemAndConfirmation));
+                TextBox updateBox = ViewHarness.Find<TextBox>(view, "UpdateTextBox");
+                Assert.Equal("1000", updateTime.UpdateTime);
+                Assert.Equal("1000", updateBox.Text);
+
+                ViewHarness.Find<ComboBox>(view, "TimeUnitComboBox").SelectedItem = "secs";
+                Assert.Equal("1", updateBox.Text);
+                updateBox.Text = "2";
+                Assert.Equal("2000", updateTime.UpdateTime);
+                updateBox.Text = "1.5";
+                Assert.Equal("2000", updateTime.UpdateTime);
+                Assert.Equal(Resources.COM_Message_ErrorResX, Siemens.Automation.UI.Controls.ErrorProvider.GetRegistered(updateBox).GetError(updateBox));
+
+                ViewHarness.Find<RadioButton>(view, "SendValuesAfterRadioButton").Checked = true;
+                Assert.Equal(SendingOptions.SendAfter, settings.DataTransferOptions);
+                TextBox triggerBox = ViewHarness.Find<TextBox>(view, "ItemIDTextBox");
+                ViewHarness.EditWithBrowser(triggerBox, "ItemListView", "Bucket Brigade.Boolean");
+                Assert.Equal("Bucket Brigade.Boolean", trigger.TriggerItem);
+                Assert.Equal("Boolean", settings.TriggerType);
+                Assert.Equal(18, ViewHarness.Find<ComboBox>(view, "DataTypeComboBox").Items.Count);
+                ViewHarness.EditWithBrowser(triggerBox, "ItemListView", "Random.Int2");
+                Assert.Equal(string.Empty, trigger.TriggerItem);
+                Assert.Equal(string.Empty, settings.TriggerType);
+
+                TextBox securityBox = ViewHarness.Find<TextBox>(view, "ItemForTransactionSecurityTextBox");
+                ViewHarness.EditWithBrowser(securityBox, "ItemListView", "Write Only.Int4");
+                Assert.Equal("Write Only.Int4", settings.TriggerTransItem);
+                ViewHarness.EditWithBrowser(securityBox, "ItemListView", "Random.String");
+                Assert.Equal(string.Empty, settings.TriggerTransItem);
+                ViewHarness.EditWithBrowser(securityBox, "ItemListView", "Write Only.Int4");
+                ViewHarness.Find<Button>(view, "RemoveButton").PerformClick();
+                Assert.Equal(string.Empty, settings.TriggerTransItem);
+                Assert.Equal(string.Empty, securityBox.Text);
+            }
+        }
+
+        [Fact]
+        public void EachSendingOptionEnablesItsControls()
+        {
+            using (ViewHarness harness = new ViewHarness())
+            {
+                Control view = harness.Open(harness.Model.Settings);
+                string[] deadband = { "ChangeRateTextBox" };
+                string[] trigger = { "ItemIDTextBox", "DataTypeComboBox", "TriggerValueTextBox", "TriggerConfirmationValueTextBox" };
+
+                ViewHarness.Find<RadioButton>(view, "SendAlwaysAllValuesRadioButton").Checked = true;
+                Assert.All(deadband.Concat(trigger), name => Assert.False(ViewHarness.Find<Control>(view, name).Enabled));
+                ViewHarness.Find<RadioButton>(view, "SendValuesAfterRadioButton").Checked = true;
+                Assert.All(trigger, name => Assert.True(ViewHarness.Find<Control>(view, name).Enabled));
+                Assert.False(ViewHarness.Find<Control>(view, "ChangeRateTextBox").Enabled);
+                ViewHarness.Find<RadioButton>(view, "SendOnlyChangedValuesRadioButton").Checked = true;
+                Assert.True(ViewHarness.Find<Control>(view, "ChangeRateTextBox").Enabled);
+                Assert.All(trigger, name => Assert.False(ViewHarness.Find<Control>(view, name).Enabled));
+            }
+        }
+
+        [Fact]
+        public void DeadbandTakesZeroToHundredOnly()
+        {
+            using (ViewHarness harness = new ViewHarness())
+            {
+                Control view = harness.Open(harness.Model.Settings);
+                TextBox deadbandBox = ViewHarness.Find<TextBox>(view, "ChangeRateTextBox");
+                IOPCAndOPCXMLSettingsData settings = (IOPCAndOPCXMLSettingsData)harness.Model.Settings.GetAttributeSet(typeof(IOPCAndOPCXMLSettingsData));
+                ErrorProvider errors = Siemens.Automation.UI.Controls.ErrorProvider.GetRegistered(deadbandBox);
+
+                foreach (string accepted in new[] { "0", "100", "50" })
+                {
+                    deadbandBox.Text = accepted;
+                    Assert.Equal(int.Parse(accepted), settings.DeadBand);
+                    Assert.Equal(string.Empty, errors.GetError(deadbandBox));
+                }
+                foreach (string refused in new[] { "-1", "101", "ten" })
+                {
+                    deadbandBox.Text = refused;
+                    Assert.Equal(50, settings.DeadBand);
+                    Assert.Equal(Resources.COM_SettingsDeadbandErrInfoResX, errors.GetError(deadbandBox));
+                }
+            }
+        }
+
+        [Fact]
+        public void UpdateRateIsStoredInMillisecondsAndShownInTheTimeUnit()
+        {
+            using (ViewHarness harness = new ViewHarness())
+            {
+                IPropertyContainer container = CommonHelper.SingletonInstance.RetrievePropertyContainer(harness.Model.Settings);
+                IPropertyAdapter rate = container[ModelData + "IOPCDataAccessAttributesExt.UpdateTime"];
+                IPropertyAdapter unit = container[ModelData + "ITimeUnit.TimeUnit"];
+                IUpdateTime updateTime = (IUpdateTime)harness.Model.Settings.GetAttributeSet(typeof(IUpdateTime));
+
+                foreach (var unitCase in new[] { new { Unit = "ms", Shown = "120000" }, new { Unit = "secs", Shown = "120" }, new { Unit = "mins", Shown = "2" } })
+                {
+                    unit.PropertyValue = unitCase.Unit;
+                    rate.PropertyValue = unitCase.Shown;
+                    Assert.Equal("120000", updateTime.UpdateTime);
+                    updateTime.UpdateTime = "120000";
+                    Assert.Equal(unitCase.Shown, rate.PropertyValue);
+                }
+            }
+        }
+
+        [Fact]
+        public void UpdateRateMustBeAPositiveWholeNumber()
+        {
+            IPropertyAdapter unit = null;
+            ErrorInfo errorInfo = new ErrorInfo();
+
+            CommonHelper.SingletonInstance.ValidateInput("1", errorInfo, unit);
+            Assert.Equal(ErrorState.NoError, errorInfo.ErrorState);
+            foreach (string refused in new[] { "0", "-5", "1.5", "abc", "" })
+            {
+                Assert.Throws<IdbcsException>(() => CommonHelper.SingletonInstance.ValidateInput(refused, errorInfo, unit));
+            }
+        }
+    }
+}
