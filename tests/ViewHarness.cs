@@ -5,6 +5,10 @@ using OPCDataAccess.Example;
 using Siemens.Automation.FrameApplication;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.ObjectFrame.Meta;
+using Xunit;
+
+// the views share the UI thread's state (open forms, registered error providers)
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace OPCDataAccess.Tests
 {

@@ -1,0 +1,117 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Siemens.Automation.ObjectFrame;
+using Siemens.Welrator.Hmi.WinCCIDB.Common;
+using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData;
+using Xunit;
+
+namespace OPCDataAccess.Tests
+{
+    /// <summary>
+    /// Jobs 4 and 5: the provider and consumer connection mapping views.
+    /// </summary>
+    public class ConnectionMappingViewTests
+    {
+        private static void SetServer(CoreObject coreObject, string serverName)
+        {
+            ((IOPCServerData)coreObject.GetAttributeSet(typeof(IOPCServerData))).OPCServer = serverName;
+        }
+
+        private static void Pick(Control view, string itemId)
+        {
+            ViewHarness.Find<ListView>(view, "ItemListView").Items.Cast<ListViewItem>().Single(item => item.Text == itemId).Selected = true;
+        }
+
+        private static string ItemId(CoreObject connection)
+        {
+            return ((IItemID)connection.GetAttributeSet(typeof(IItemID))).ItemID;
+        }
+
+        [Fact]
+        public void ProviderConnectionMapsAReadableItemOfTheProvidersServer()
+        {
+            using (ViewHarness harness = new ViewHarness())
+            {
+                CoreObject connection = harness.Model.ProviderConnection;
+                SetServer(harness.Model.Provider, "Matrikon.OPC.Simulation.1");
+                Control view = harness.Open(connection);
+
+                Pick(view, "Bucket Brigade.ArrayOfUInt2");
+                Assert.Equal("Bucket Brigade.ArrayOfUInt2", ItemId(connection));
+                Assert.Equal("Word", ((IDataType)connection.GetAttributeSet(typeof(IDataType))).DataType);
+                Assert.True(((IArrayType)connection.GetAttributeSet(typeof(IArrayType))).ArrayType);
+                Assert.True(ViewHarness.Find<CheckBox>(view, "ArrayTypeCheckBox").Checked);
+                Assert.Equal(18, ViewHarness.Find<ComboBox>(view, "DataTypeComboBox").Items.Count);
+
+                ViewHarness.Find<TextBox>(view, "ColumnNameTextBox").Text = "Level";
+                Assert.Equal("Level", ItemId(connection));
+                Assert.Equal("Level", connection.Name);
+
+                SetServer(harness.Model.Provider, "OPC.SimaticNET");
+                Assert.Equal(string.Empty, ItemId(connection));
+                Assert.Equal(string.Empty, ((IDataType)connection.GetAttributeSet(typeof(IDataType))).DataType);
+                Assert.False(((IArrayType)connection.GetAttributeSet(typeof(IArrayType))).ArrayType);
+                Pick(view, "S7:[S7 connection_1]DB10,REAL8");
+                Assert.Equal("S7:[S7 connection_1]DB10,REAL8", ItemId(connection));
+            }
+        }
+
+        [Fact]
+        public void ConsumerConnectionMapsAWritableItemOfTheConsumersServer()
+        {
+            using (ViewHarness harness = new ViewHarness())
+            {
+                CoreObject connection = harness.Model.ConsumerConnection;
+                Control view = harness.Open(connection);
+                Assert.Equal(Resources.OPC_NoServerNameResX, ViewHarness.Find<Label>(view, "ServerLabel").Text);
+                Assert.Empty(ViewHarness.Find<ListView>(view, "ItemListView").Items);
+
+                SetServer(harness.Model.Consumer, "OPC.SimaticNET");
+                Pick(view, "S7:[S7 connection_1]DB10,X12.0");
+                Assert.Equal("S7:[S7 connection_1]DB10,X12.0", ItemId(connection));
+                Assert.Equal("Boolean", ((IDataType)connection.GetAttributeSet(typeof(IDataType))).DataType);
+                Assert.Equal("Boolean", ViewHarness.Find<ComboBox>(view, "DataTypeComboBox").Text);
+
+                ViewHarness.Find<CheckBox>(view, "ArrayTypeCheckBox").Checked = true;
+                Assert.True(((IArrayType)connection.GetAttributeSet(typeof(IArrayType))).ArrayType);
+            }
+        }
+
+        [Fact]
+        public void AnItemWithoutTheNeededAccessRightIsRefusedWithAMessage()
+        {
+            List<string> messages = new List<string>();
+            Siemens.Automation.UI.Controls.MessageBox.ShowHandler = (text, caption) => messages.Add(caption + ": " + text);
+            try
+            {
+                using (ViewHarness harness = new ViewHarness())
+                {
+                    SetServer(harness.Model.Provider, "Matrikon.OPC.Simulation.1");
+                    SetServer(harness.Model.Consumer, "Matrikon.OPC.Simulation.1");
+
+                    Control providerView = harness.Open(harness.Model.ProviderConnection);
+                    Pick(providerView, "Random.Int4");
+                    Pick(providerView, "Write Only.Int4");
+                    Assert.Equal("Random.Int4", ItemId(harness.Model.ProviderConnection));
+
+                    Control consumerView = harness.Open(harness.Model.ConsumerConnection);
+                    Pick(consumerView, "Write Only.Int4");
+                    Pick(consumerView, "Random.Int2");
+                    Assert.Equal("Write Only.Int4", ItemId(harness.Model.ConsumerConnection));
+                    Assert.Equal("Long", ((IDataType)harness.Model.ConsumerConnection.GetAttributeSet(typeof(IDataType))).DataType);
+
+                    Assert.Equal(new[]
+                    {
+                        Resources.OPCDA_ProviderConnectionResX + ": " + Resources.COM_AccessRightReadResX,
+                        Resources.OPCDA_ConsumerConnectionResX + ": " + Resources.COM_AccessRightWriteResX
+                    }, messages);
+                }
+            }
+            finally
+            {
+                Siemens.Automation.UI.Controls.MessageBox.ShowHandler = null;
+            }
+        }
+    }
+}
