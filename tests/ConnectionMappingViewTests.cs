@@ -91,9 +91,10 @@ namespace OPCDataAccess.Tests
                     SetServer(harness.Model.Consumer, "Matrikon.OPC.Simulation.1");
 
                     Control providerView = harness.Open(harness.Model.ProviderConnection);
-                    Pick(providerView, "Random.Int4");
+                    Pick(providerView, "Random.String");
                     Pick(providerView, "Write Only.Int4");
-                    Assert.Equal("Random.Int4", ItemId(harness.Model.ProviderConnection));
+                    Assert.Equal("Random.String", ItemId(harness.Model.ProviderConnection));
+                    Assert.Equal("String", ((IDataType)harness.Model.ProviderConnection.GetAttributeSet(typeof(IDataType))).DataType);
 
                     Control consumerView = harness.Open(harness.Model.ConsumerConnection);
                     Pick(consumerView, "Write Only.Int4");

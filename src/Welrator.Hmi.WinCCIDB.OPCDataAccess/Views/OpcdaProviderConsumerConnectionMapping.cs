@@ -335,8 +335,11 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.Views
                 ////Update the Attributes DataType and ArrayType if the OPCDA connection is a provider connection
                 if (this.m_IsProvider)
                 {
-                    ////Update the Attributes
-                    this.ConsumerConnectionSelectedItem(idataType, array);
+                    if (!accessRights.Equals("writable"))
+                    {
+                        ////Update the Attributes
+                        this.ConsumerConnectionSelectedItem(idataType, array);
+                    }
                 }
                 else
                 {
