@@ -72,7 +72,6 @@ namespace Siemens.Automation.Basics.DataBinding
     /// </summary>
     public enum PropertyChangedReason
     {
-        ValueChanged,
         UserFinalize
     }
 
@@ -82,16 +81,12 @@ namespace Siemens.Automation.Basics.DataBinding
     public class PropertyAdapterUpdateEventArgs : EventArgs
     {
         /// <summary>
-        /// Creates the arguments; the flags tell whether the value and the enabled state may have changed.
+        /// Creates the arguments (the flags are not used by this stand-in).
         /// </summary>
         public PropertyAdapterUpdateEventArgs(bool valueChanged, bool enableOnly)
         {
-            ValueChanged = valueChanged;
-            EnableOnly = enableOnly;
         }
 
-        public bool ValueChanged { get; private set; }
-        public bool EnableOnly { get; private set; }
         public PropertyChangedReason PropertyChangedReason { get; set; }
     }
 }

@@ -10,7 +10,7 @@ namespace Siemens.Automation.Basics.DataBinding
     /// <summary>
     /// Adapter whose members default to the attribute that it is bound to.
     /// </summary>
-    public class DefaultAdapter : IPropertyAdapter, IPropertyValidateValue, IServiceProvider
+    public class DefaultAdapter : IPropertyAdapter, IPropertyValidateValue
     {
         #region Member Variables
 
@@ -68,11 +68,6 @@ namespace Siemens.Automation.Basics.DataBinding
         public virtual bool ValidateValue(object inputValue, ITypeDescriptorContext typeContext, CultureInfo cultureInfo, IErrorInfo errorInfo)
         {
             return m_Attribute == null || m_Attribute.ValidateValue(inputValue, typeContext, cultureInfo, errorInfo);
-        }
-
-        public virtual object GetService(Type serviceType)
-        {
-            return serviceType.IsInstanceOfType(this) ? this : null;
         }
 
         /// <summary>

@@ -85,11 +85,8 @@ namespace Siemens.Automation.ObjectFrame.BusinessLogic
         public BaseDataLogic(T dataLogic, ICoreObject coreObject)
         {
             DataLogic = dataLogic;
-            CoreObject = coreObject;
         }
 
         public T DataLogic { get; private set; }
-
-        public ICoreObject CoreObject { get; private set; }
     }
 }

@@ -22,7 +22,6 @@ namespace Siemens.Automation.ObjectFrame
 
         private readonly ObjectType m_ObjectType;
         private readonly CoreObject m_Parent;
-        private readonly List<CoreObject> m_Children = new List<CoreObject>();
         private readonly Dictionary<string, CoreObject> m_Links = new Dictionary<string, CoreObject>();
         private readonly Dictionary<string, object> m_Values = new Dictionary<string, object>();
         private readonly Dictionary<Type, object> m_AttributeSets = new Dictionary<Type, object>();
@@ -50,10 +49,6 @@ namespace Siemens.Automation.ObjectFrame
                     m_PropertyContainer.AddAttribute(fullName, type);
                 }
             }
-            if (parent != null)
-            {
-                parent.m_Children.Add(this);
-            }
         }
 
         #endregion
@@ -74,11 +69,6 @@ namespace Siemens.Automation.ObjectFrame
         public ObjectType ObjectType
         {
             get { return m_ObjectType; }
-        }
-
-        public IList<CoreObject> Children
-        {
-            get { return m_Children.AsReadOnly(); }
         }
 
         public object GetAttributeSet(Type attributeSetType)

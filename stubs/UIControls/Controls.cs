@@ -17,9 +17,9 @@ namespace Siemens.Automation.UI.Controls
 
     public enum ComboBoxDropDownListWidth { AutoSize, MatchControlWidth, AsComboBox }
 
-    public enum MessageBoxButtons { OK, OKCancel, YesNo }
+    public enum MessageBoxButtons { OK }
 
-    public enum MessageBoxIcon { None, Information, Warning, Error }
+    public enum MessageBoxIcon { Information }
 
     /// <summary>
     /// Base of the views.
@@ -199,7 +199,7 @@ namespace Siemens.Automation.UI.Controls
             string message = string.IsNullOrEmpty(detail) ? text : text + "\n\n" + detail;
             System.Windows.Forms.MessageBox.Show(message, caption,
                 (System.Windows.Forms.MessageBoxButtons)System.Enum.Parse(typeof(System.Windows.Forms.MessageBoxButtons), buttons.ToString()),
-                icon == MessageBoxIcon.None ? System.Windows.Forms.MessageBoxIcon.None : (System.Windows.Forms.MessageBoxIcon)System.Enum.Parse(typeof(System.Windows.Forms.MessageBoxIcon), icon.ToString()));
+                (System.Windows.Forms.MessageBoxIcon)System.Enum.Parse(typeof(System.Windows.Forms.MessageBoxIcon), icon.ToString()));
         }
     }
 }

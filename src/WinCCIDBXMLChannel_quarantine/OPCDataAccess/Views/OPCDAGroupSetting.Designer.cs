@@ -206,9 +206,9 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.Views
             // 
             // RemoveButton
             // 
-            this.RemoveButton.Location = new System.Drawing.Point(546, 182);
+            this.RemoveButton.Location = new System.Drawing.Point(546, 180);
             this.RemoveButton.Name = "RemoveButton";
-            this.RemoveButton.Size = new System.Drawing.Size(66, 20);
+            this.RemoveButton.Size = new System.Drawing.Size(66, 23);
             this.RemoveButton.TabIndex = 19;
             this.RemoveButton.Text = "Remove";
             this.RemoveButton.UseVisualStyleBackColor = true;
