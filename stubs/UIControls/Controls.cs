@@ -60,16 +60,9 @@ namespace Siemens.Automation.UI.Controls
         public SchemaType SchemaType { get; set; }
         public LabelStyle Style { get; set; }
 
-        private MultiLanguageString m_MultiLanguageText;
-
         public MultiLanguageString MultiLanguageText
         {
-            get { return m_MultiLanguageText; }
-            set
-            {
-                m_MultiLanguageText = value;
-                Text = value == null ? Text : value.ToString();
-            }
+            set { Text = value == null ? Text : value.ToString(); }
         }
     }
 
@@ -80,16 +73,9 @@ namespace Siemens.Automation.UI.Controls
     {
         public GroupBoxStyles GroupBoxStyle { get; set; }
 
-        private MultiLanguageString m_MultiLanguageText;
-
         public MultiLanguageString MultiLanguageText
         {
-            get { return m_MultiLanguageText; }
-            set
-            {
-                m_MultiLanguageText = value;
-                Text = value == null ? Text : value.ToString();
-            }
+            set { Text = value == null ? Text : value.ToString(); }
         }
     }
 
@@ -119,16 +105,9 @@ namespace Siemens.Automation.UI.Controls
         public LabelLine LabelLines { get; set; }
         public bool ReadOnly { get; set; }
 
-        private MultiLanguageString m_MultiLanguageText;
-
         public MultiLanguageString MultiLanguageText
         {
-            get { return m_MultiLanguageText; }
-            set
-            {
-                m_MultiLanguageText = value;
-                Text = value == null ? Text : value.ToString();
-            }
+            set { Text = value == null ? Text : value.ToString(); }
         }
     }
 
@@ -140,16 +119,9 @@ namespace Siemens.Automation.UI.Controls
         public Rectangle AreaRectangle { get; set; }
         public LabelLine LabelLines { get; set; }
 
-        private MultiLanguageString m_MultiLanguageText;
-
         public MultiLanguageString MultiLanguageText
         {
-            get { return m_MultiLanguageText; }
-            set
-            {
-                m_MultiLanguageText = value;
-                Text = value == null ? Text : value.ToString();
-            }
+            set { Text = value == null ? Text : value.ToString(); }
         }
     }
 
