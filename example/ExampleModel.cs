@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.IO;
 using System.Xml;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.ObjectFrame.Meta;
@@ -27,10 +26,9 @@ namespace OPCDataAccess.Example
         /// </summary>
         public ExampleModel(Registration registration)
         {
-            CoreObject root = new CoreObject(new ObjectType("Project"), null);
-            Provider = registration.CreateObject(ModelData + "OPCDAProviderData", "OPC DA provider", root);
-            Consumer = registration.CreateObject(ModelData + "OPCDAConsumerData", "OPC DA consumer", root);
-            Link = registration.CreateObject(ModelData + "LinkData", "OPC DA link", root);
+            Provider = registration.CreateObject(ModelData + "OPCDAProviderData", "OPC DA provider", null);
+            Consumer = registration.CreateObject(ModelData + "OPCDAConsumerData", "OPC DA consumer", null);
+            Link = registration.CreateObject(ModelData + "LinkData", "OPC DA link", null);
             Link.SetLink(ModelData + "LinkData.Provider", Provider);
             Link.SetLink(ModelData + "LinkData.Consumer", Consumer);
             Settings = registration.CreateObject(ModelData + "OPCDASettingsData", "Provider settings", Link);

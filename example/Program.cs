@@ -27,8 +27,9 @@ namespace OPCDataAccess.Example
         [STAThread]
         public static int Main(string[] args)
         {
-            ExampleModel model = new ExampleModel(Registration.Load(RegistrationFile));
-            EngineeringHost host = new EngineeringHost(Registration.Load(RegistrationFile));
+            Registration registration = Registration.Load(RegistrationFile);
+            ExampleModel model = new ExampleModel(registration);
+            EngineeringHost host = new EngineeringHost(registration);
             bool export = false;
             for (int i = 0; i < args.Length; i++)
             {

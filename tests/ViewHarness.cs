@@ -23,8 +23,9 @@ namespace OPCDataAccess.Tests
 
         public ViewHarness()
         {
-            Model = new ExampleModel(Registration.Load(Program.RegistrationFile));
-            m_Host = new EngineeringHost(Registration.Load(Program.RegistrationFile));
+            Registration registration = Registration.Load(Program.RegistrationFile);
+            Model = new ExampleModel(registration);
+            m_Host = new EngineeringHost(registration);
             m_Host.ViewOpened += (sender, e) =>
             {
                 m_Window.Controls.Clear();
