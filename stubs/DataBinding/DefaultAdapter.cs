@@ -23,7 +23,7 @@ namespace Siemens.Automation.Basics.DataBinding
         /// <summary>
         /// Binds the adapter to the attribute adapter that it forwards (null for an extension).
         /// </summary>
-        public void Bind(IPropertyAdapter attribute)
+        internal void Bind(IPropertyAdapter attribute)
         {
             m_Attribute = attribute;
         }

@@ -65,7 +65,7 @@ namespace Siemens.Automation.FrameApplication
         #region Public Methods
 
         /// <summary>
-        /// Raised with each view opened; without a handler the view is shown in its own window.
+        /// Raised with each view opened: the host window shows it.
         /// </summary>
         public event EventHandler<ViewOpenedEventArgs> ViewOpened;
 
@@ -91,17 +91,9 @@ namespace Siemens.Automation.FrameApplication
         {
             IViewStarter starter = (IViewStarter)Activator.CreateInstance(m_Registration.GetViewStarter(viewId));
             starter.Initialize(coreObject, this);
-            ViewOpenedEventArgs view = new ViewOpenedEventArgs(viewName, starter.Control);
             if (ViewOpened != null)
             {
-                ViewOpened(this, view);
-            }
-            else
-            {
-                Form window = new Form { Text = viewName, Size = new System.Drawing.Size(1000, 700) };
-                view.View.Dock = DockStyle.Fill;
-                window.Controls.Add(view.View);
-                window.Show();
+                ViewOpened(this, new ViewOpenedEventArgs(viewName, starter.Control));
             }
         }
 

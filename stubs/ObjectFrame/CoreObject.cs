@@ -34,7 +34,7 @@ namespace Siemens.Automation.ObjectFrame
         /// <summary>
         /// Creates an object of the type under the parent, with every attribute at its default.
         /// </summary>
-        public CoreObject(ObjectType objectType, CoreObject parent)
+        internal CoreObject(ObjectType objectType, CoreObject parent)
         {
             m_ObjectType = objectType;
             m_Parent = parent;
@@ -146,7 +146,7 @@ namespace Siemens.Automation.ObjectFrame
         /// <summary>
         /// The value of the attribute.
         /// </summary>
-        public object GetValue(string attributeFullName)
+        internal object GetValue(string attributeFullName)
         {
             return m_Values[attributeFullName];
         }
@@ -155,7 +155,7 @@ namespace Siemens.Automation.ObjectFrame
         /// Stores the value, converted to the attribute's type; a change raises the attribute
         /// adapter's PropertyChanged and ObjectChangedEvent.
         /// </summary>
-        public void SetValue(string attributeFullName, object value)
+        internal void SetValue(string attributeFullName, object value)
         {
             object converted = ConvertTo(m_PropertyContainer.AttributeType(attributeFullName), value);
             if (Equals(m_Values[attributeFullName], converted))
@@ -173,7 +173,7 @@ namespace Siemens.Automation.ObjectFrame
         /// <summary>
         /// Converts a value (often the text of a control) to an attribute's type.
         /// </summary>
-        public static object ConvertTo(Type type, object value)
+        internal static object ConvertTo(Type type, object value)
         {
             CultureInfo culture = CultureInfo.CreateSpecificCulture("en-US");
             if (value == null || type.IsInstanceOfType(value))

@@ -12,7 +12,7 @@ namespace Siemens.Automation.ObjectFrame
     /// <summary>
     /// The adapters of a core object by property full name.
     /// </summary>
-    public class PropertyContainer : IPropertyContainer
+    internal class PropertyContainer : IPropertyContainer
     {
         #region Member Variables
 
@@ -24,7 +24,7 @@ namespace Siemens.Automation.ObjectFrame
 
         #region Constructors
 
-        public PropertyContainer(CoreObject owner)
+        internal PropertyContainer(CoreObject owner)
         {
             m_Owner = owner;
         }
@@ -48,7 +48,7 @@ namespace Siemens.Automation.ObjectFrame
         /// <summary>
         /// Adds the adapter of an attribute.
         /// </summary>
-        public void AddAttribute(string fullName, Type type)
+        internal void AddAttribute(string fullName, Type type)
         {
             AttributeAdapter adapter = new AttributeAdapter(m_Owner, fullName, type);
             m_Attributes[fullName] = adapter;
@@ -58,7 +58,7 @@ namespace Siemens.Automation.ObjectFrame
         /// <summary>
         /// The type of an attribute.
         /// </summary>
-        public Type AttributeType(string fullName)
+        internal Type AttributeType(string fullName)
         {
             return m_Attributes[fullName].PropertyType;
         }
@@ -66,7 +66,7 @@ namespace Siemens.Automation.ObjectFrame
         /// <summary>
         /// Lets the forwarder's adapter stand for the attribute of its PropertyName.
         /// </summary>
-        public void Forward(IPropertyAdapter forwarder)
+        internal void Forward(IPropertyAdapter forwarder)
         {
             AttributeAdapter attribute;
             m_Attributes.TryGetValue(forwarder.PropertyName, out attribute);
@@ -81,7 +81,7 @@ namespace Siemens.Automation.ObjectFrame
         /// <summary>
         /// Adds the extender's adapter under its PropertyName.
         /// </summary>
-        public void Extend(IPropertyAdapter extender)
+        internal void Extend(IPropertyAdapter extender)
         {
             m_Adapters[extender.PropertyName] = new ForwardedAdapter(null, extender);
         }
@@ -89,7 +89,7 @@ namespace Siemens.Automation.ObjectFrame
         /// <summary>
         /// Raises the change of an attribute on its adapter.
         /// </summary>
-        public void RaiseChanged(string fullName)
+        internal void RaiseChanged(string fullName)
         {
             m_Attributes[fullName].RaiseChanged();
         }
