@@ -44,9 +44,8 @@ namespace Siemens.Automation.ObjectFrame
                 foreach (System.Reflection.PropertyInfo property in attributeSet.GetProperties())
                 {
                     string fullName = attributeSet.FullName + "." + property.Name;
-                    Type type = property.PropertyType;
-                    m_Values[fullName] = type == typeof(string) ? string.Empty : (type.IsValueType ? Activator.CreateInstance(type) : null);
-                    m_PropertyContainer.AddAttribute(fullName, type);
+                    m_Values[fullName] = ConvertTo(property.PropertyType, null);
+                    m_PropertyContainer.AddAttribute(fullName, property.PropertyType);
                 }
             }
         }
