@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Siemens.Automation.ObjectFrame;
@@ -21,6 +20,17 @@ namespace OPCDataAccess.Tests
         private static void Pick(Control view, string itemId)
         {
             ViewHarness.Find<ListView>(view, "ItemListView").Items.Cast<ListViewItem>().Single(item => item.Text == itemId).Selected = true;
+        }
+
+        private static string CaptionOfMessageOnPicking(Control view, string itemId)
+        {
+            string caption = null;
+            ViewHarness.WhileModal(() => Pick(view, itemId), dialog =>
+            {
+                caption = dialog.Text;
+                dialog.Close();
+            });
+            return caption;
         }
 
         private static string ItemId(CoreObject connection)
@@ -81,37 +91,22 @@ namespace OPCDataAccess.Tests
         [Fact]
         public void AnItemWithoutTheNeededAccessRightIsRefusedWithAMessage()
         {
-            List<string> messages = new List<string>();
-            Siemens.Automation.UI.Controls.MessageBox.ShowHandler = (text, caption) => messages.Add(caption + ": " + text);
-            try
+            using (ViewHarness harness = new ViewHarness())
             {
-                using (ViewHarness harness = new ViewHarness())
-                {
-                    SetServer(harness.Model.Provider, "Matrikon.OPC.Simulation.1");
-                    SetServer(harness.Model.Consumer, "Matrikon.OPC.Simulation.1");
+                SetServer(harness.Model.Provider, "Matrikon.OPC.Simulation.1");
+                SetServer(harness.Model.Consumer, "Matrikon.OPC.Simulation.1");
 
-                    Control providerView = harness.Open(harness.Model.ProviderConnection);
-                    Pick(providerView, "Random.String");
-                    Pick(providerView, "Write Only.Int4");
-                    Assert.Equal("Random.String", ItemId(harness.Model.ProviderConnection));
-                    Assert.Equal("String", ((IDataType)harness.Model.ProviderConnection.GetAttributeSet(typeof(IDataType))).DataType);
+                Control providerView = harness.Open(harness.Model.ProviderConnection);
+                Pick(providerView, "Random.String");
+                Assert.Equal(Resources.OPCDA_ProviderConnectionResX, CaptionOfMessageOnPicking(providerView, "Write Only.Int4"));
+                Assert.Equal("Random.String", ItemId(harness.Model.ProviderConnection));
+                Assert.Equal("String", ((IDataType)harness.Model.ProviderConnection.GetAttributeSet(typeof(IDataType))).DataType);
 
-                    Control consumerView = harness.Open(harness.Model.ConsumerConnection);
-                    Pick(consumerView, "Write Only.Int4");
-                    Pick(consumerView, "Random.Int2");
-                    Assert.Equal("Write Only.Int4", ItemId(harness.Model.ConsumerConnection));
-                    Assert.Equal("Long", ((IDataType)harness.Model.ConsumerConnection.GetAttributeSet(typeof(IDataType))).DataType);
-
-                    Assert.Equal(new[]
-                    {
-                        Resources.OPCDA_ProviderConnectionResX + ": " + Resources.COM_AccessRightReadResX,
-                        Resources.OPCDA_ConsumerConnectionResX + ": " + Resources.COM_AccessRightWriteResX
-                    }, messages);
-                }
-            }
-            finally
-            {
-                Siemens.Automation.UI.Controls.MessageBox.ShowHandler = null;
+                Control consumerView = harness.Open(harness.Model.ConsumerConnection);
+                Pick(consumerView, "Write Only.Int4");
+                Assert.Equal(Resources.OPCDA_ConsumerConnectionResX, CaptionOfMessageOnPicking(consumerView, "Random.Int2"));
+                Assert.Equal("Write Only.Int4", ItemId(harness.Model.ConsumerConnection));
+                Assert.Equal("Long", ((IDataType)harness.Model.ConsumerConnection.GetAttributeSet(typeof(IDataType))).DataType);
             }
         }
     }

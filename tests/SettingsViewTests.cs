@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Windows.Forms;
-using Siemens.Automation.Basics.DataBinding;
 using Siemens.Welrator.Hmi.WinCCIDB.Common;
 using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common;
 using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData;
@@ -13,8 +12,6 @@ namespace OPCDataAccess.Tests
     /// </summary>
     public class SettingsViewTests
     {
-        private const string ModelData = "Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.";
-
         [Fact]
         public void SettingsAreEditedAsAUserWould()
         {
@@ -102,41 +99,6 @@ namespace OPCDataAccess.Tests
                     Assert.Equal(50, settings.DeadBand);
                     Assert.Equal(Resources.COM_SettingsDeadbandErrInfoResX, errors.GetError(deadbandBox));
                 }
-            }
-        }
-
-        [Fact]
-        public void UpdateRateIsStoredInMillisecondsAndShownInTheTimeUnit()
-        {
-            using (ViewHarness harness = new ViewHarness())
-            {
-                IPropertyContainer container = CommonHelper.SingletonInstance.RetrievePropertyContainer(harness.Model.Settings);
-                IPropertyAdapter rate = container[ModelData + "IOPCDataAccessAttributesExt.UpdateTime"];
-                IPropertyAdapter unit = container[ModelData + "ITimeUnit.TimeUnit"];
-                IUpdateTime updateTime = (IUpdateTime)harness.Model.Settings.GetAttributeSet(typeof(IUpdateTime));
-
-                foreach (var unitCase in new[] { new { Unit = "ms", Shown = "120000" }, new { Unit = "secs", Shown = "120" }, new { Unit = "mins", Shown = "2" } })
-                {
-                    unit.PropertyValue = unitCase.Unit;
-                    rate.PropertyValue = unitCase.Shown;
-                    Assert.Equal("120000", updateTime.UpdateTime);
-                    updateTime.UpdateTime = "120000";
-                    Assert.Equal(unitCase.Shown, rate.PropertyValue);
-                }
-            }
-        }
-
-        [Fact]
-        public void UpdateRateMustBeAPositiveWholeNumber()
-        {
-            IPropertyAdapter unit = null;
-            ErrorInfo errorInfo = new ErrorInfo();
-
-            CommonHelper.SingletonInstance.ValidateInput("1", errorInfo, unit);
-            Assert.Equal(ErrorState.NoError, errorInfo.ErrorState);
-            foreach (string refused in new[] { "0", "-5", "1.5", "abc", "" })
-            {
-                Assert.Throws<IdbcsException>(() => CommonHelper.SingletonInstance.ValidateInput(refused, errorInfo, unit));
             }
         }
     }

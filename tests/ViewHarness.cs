@@ -60,6 +60,23 @@ namespace OPCDataAccess.Tests
         /// </summary>
         public static void EditWithBrowser(TextBox textBox, string listViewName, string rowText)
         {
+            WhileModal(textBox.Controls.OfType<Button>().Single().PerformClick, dialog =>
+            {
+                ListView list = Find<ListView>(dialog, listViewName);
+                ListViewItem row = list.Items.Cast<ListViewItem>().FirstOrDefault(item => item.Text == rowText);
+                if (row != null)
+                {
+                    row.Selected = true;
+                }
+                dialog.DialogResult = row == null ? DialogResult.Cancel : DialogResult.OK;
+            });
+        }
+
+        /// <summary>
+        /// Runs the action and hands the modal dialog that it opens to the handler, which closes it.
+        /// </summary>
+        public static void WhileModal(Action action, Action<Form> handleDialog)
+        {
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += delegate
             {
@@ -69,16 +86,10 @@ namespace OPCDataAccess.Tests
                     return;
                 }
                 timer.Stop();
-                ListView list = Find<ListView>(dialog, listViewName);
-                ListViewItem row = list.Items.Cast<ListViewItem>().FirstOrDefault(item => item.Text == rowText);
-                if (row != null)
-                {
-                    row.Selected = true;
-                }
-                dialog.DialogResult = row == null ? DialogResult.Cancel : DialogResult.OK;
+                handleDialog(dialog);
             };
             timer.Start();
-            textBox.Controls.OfType<Button>().Single().PerformClick();
+            action();
             timer.Dispose();
         }
 

@@ -12,7 +12,6 @@ namespace Siemens.Automation.Basics.DataBinding
     public interface IPropertyAdapter
     {
         string PropertyName { get; }
-        Type PropertyType { get; }
         object PropertyValue { get; set; }
         TypeConverter TypeConverter { get; }
         object TypeEditor { get; }
@@ -34,7 +33,6 @@ namespace Siemens.Automation.Basics.DataBinding
     /// </summary>
     public interface IPropertyValidateValue
     {
-        bool ValidateValue(object inputValue, ITypeDescriptorContext typeContext, CultureInfo cultureInfo, IErrorInfo errorInfo);
     }
 
     /// <summary>

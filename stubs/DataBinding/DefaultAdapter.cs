@@ -33,10 +33,7 @@ namespace Siemens.Automation.Basics.DataBinding
             get { return m_Attribute == null ? null : m_Attribute.PropertyName; }
         }
 
-        public virtual Type PropertyType
-        {
-            get { return m_Attribute == null ? typeof(string) : m_Attribute.PropertyType; }
-        }
+        public virtual Type PropertyType { get; }
 
         public virtual object PropertyValue
         {

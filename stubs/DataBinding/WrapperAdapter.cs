@@ -37,10 +37,7 @@ namespace Siemens.Automation.Basics.DataBinding
             get { return m_ThisAdapter.PropertyName; }
         }
 
-        public virtual Type PropertyType
-        {
-            get { return m_ThisAdapter.PropertyType; }
-        }
+        public virtual Type PropertyType { get; }
 
         public virtual object PropertyValue
         {

@@ -214,11 +214,6 @@ namespace Siemens.Automation.ObjectFrame
                 get { return m_Logic.PropertyName; }
             }
 
-            public Type PropertyType
-            {
-                get { return m_Logic.PropertyType; }
-            }
-
             public object PropertyValue
             {
                 get { return m_Logic.PropertyValue; }

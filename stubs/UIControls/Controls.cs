@@ -94,6 +94,11 @@ namespace Siemens.Automation.UI.Controls
         public bool ShowPromptText { get; set; }
         public bool ShowUnitText { get; set; }
         public string UnitText { get; set; }
+
+        /// <summary>
+        /// Kept here and not handed to the base: Mono's combo box draws its list rows without text once it is set.
+        /// </summary>
+        public new int ItemHeight { get; set; }
     }
 
     /// <summary>
@@ -156,18 +161,8 @@ namespace Siemens.Automation.UI.Controls
     /// </summary>
     public static class MessageBox
     {
-        /// <summary>
-        /// When set (by a test), receives the text and caption instead of a dialog being shown.
-        /// </summary>
-        public static System.Action<string, string> ShowHandler { get; set; }
-
         public static void Show(string text, string detail, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
         {
-            if (ShowHandler != null)
-            {
-                ShowHandler(text, caption);
-                return;
-            }
             string message = string.IsNullOrEmpty(detail) ? text : text + "\n\n" + detail;
             System.Windows.Forms.MessageBox.Show(message, caption,
                 (System.Windows.Forms.MessageBoxButtons)System.Enum.Parse(typeof(System.Windows.Forms.MessageBoxButtons), buttons.ToString()),

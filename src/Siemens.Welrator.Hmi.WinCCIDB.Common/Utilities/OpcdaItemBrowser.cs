@@ -30,8 +30,6 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Utilities
         private string m_ServerName;
         private string m_NodeName;
         private string m_ClassId;
-        private ICoreObject m_CoreObject;
-        private IWorkingContext m_WorkingContext;
 
         #endregion
 
@@ -79,15 +77,13 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Utilities
         }
 
         /// <summary>
-        /// Takes the new server, node, CLSID, object and working context and lists the server's items again.
+        /// Takes the new server, node and CLSID and lists the server's items again.
         /// </summary>
         public void UpdateOpcdaItemBrowser(string serverName, string nodeName, string classId, ICoreObject coreObject, IWorkingContext workingContext)
         {
             m_ServerName = serverName;
             m_NodeName = nodeName;
             m_ClassId = classId;
-            m_CoreObject = coreObject;
-            m_WorkingContext = workingContext;
             FillItems();
         }
 
