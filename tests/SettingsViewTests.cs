@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using Siemens.Welrator.Hmi.WinCCIDB.Common;
@@ -98,6 +99,19 @@ namespace OPCDataAccess.Tests
                     deadbandBox.Text = refused;
                     Assert.Equal(50, settings.DeadBand);
                     Assert.Equal(Resources.COM_SettingsDeadbandErrInfoResX, errors.GetError(deadbandBox));
+                }
+
+                CultureInfo culture = CultureInfo.CurrentCulture;
+                CultureInfo.CurrentCulture = CultureInfo.CreateSpecificCulture("de-DE");
+                try
+                {
+                    deadbandBox.Text = "20.5";
+                    Assert.Equal(20, settings.DeadBand);
+                    Assert.Equal(string.Empty, errors.GetError(deadbandBox));
+                }
+                finally
+                {
+                    CultureInfo.CurrentCulture = culture;
                 }
             }
         }

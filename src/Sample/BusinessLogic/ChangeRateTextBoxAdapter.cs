@@ -215,7 +215,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic
                 if ((inputValue != null) && !(string.IsNullOrEmpty(Convert.ToString(inputValue, CultureInfo.CreateSpecificCulture("en-US")))))
                 {
                     decimal result;
-                    if(!decimal.TryParse(Convert.ToString(inputValue, CultureInfo.CreateSpecificCulture("en-US")), out result)
+                    if(!decimal.TryParse(Convert.ToString(inputValue, CultureInfo.CreateSpecificCulture("en-US")), NumberStyles.Number, CultureInfo.CreateSpecificCulture("en-US"), out result)
                         || result < 0  
                         || result > 100 )
                     {
