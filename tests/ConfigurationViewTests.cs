@@ -7,7 +7,7 @@ using Xunit;
 namespace OPCDataAccess.Tests
 {
     /// <summary>
-    /// Jobs 1 and 2: the provider and consumer configuration views, driven as a user would.
+    /// The provider and consumer configuration views, driven as a user would.
     /// </summary>
     public class ConfigurationViewTests
     {

@@ -8,7 +8,7 @@ using Xunit;
 namespace OPCDataAccess.Tests
 {
     /// <summary>
-    /// Jobs 4 and 5: the provider and consumer connection mapping views.
+    /// The provider and consumer connection mapping views.
     /// </summary>
     public class ConnectionMappingViewTests
     {

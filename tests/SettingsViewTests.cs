@@ -9,7 +9,7 @@ using Xunit;
 namespace OPCDataAccess.Tests
 {
     /// <summary>
-    /// Job 3: the provider settings view and the rules it rests on.
+    /// The provider settings view and the rules it rests on.
     /// </summary>
     public class SettingsViewTests
     {

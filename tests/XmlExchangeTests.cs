@@ -9,7 +9,7 @@ using Xunit;
 namespace OPCDataAccess.Tests
 {
     /// <summary>
-    /// Jobs 6 and 7: XML export (OpcdaGetXmls) and import (OpcdaSetXmls) of the five objects.
+    /// XML export (OpcdaGetXmls) and import (OpcdaSetXmls) of the five objects.
     /// </summary>
     public class XmlExchangeTests
     {
