@@ -25,7 +25,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic
             //Create propertyAdapter
             ChangeRateTextBoxAdapter changeRateTextBoxAdapter = new ChangeRateTextBoxAdapter(coreObject);
 
-            ForwarderBase forwarderBaseObj = new ForwarderBase((IPropertyAdapter)changeRateTextBoxAdapter);
+            ForwarderBase forwarderBaseObj = new ForwarderBase(changeRateTextBoxAdapter);
 
             BaseDataLogic<IPropertyContainerForwarder> dataLogicBaseObj = new BaseDataLogic<IPropertyContainerForwarder>(forwarderBaseObj, coreObject);
             

@@ -24,7 +24,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic
             DataTypeComboBoxConsumerAdapter modelUpdator = new DataTypeComboBoxConsumerAdapter();
             ForwarderBase transferBetweenModelView = new ForwarderBase(modelUpdator);
 
-            IBusinessLogicConnector businessLogicConnector = (IBusinessLogicConnector)((object)coreObject);
+            IBusinessLogicConnector businessLogicConnector = (IBusinessLogicConnector)coreObject;
             BaseDataLogic<IPropertyContainerForwarder> businessLogic =
                                                        new BaseDataLogic<IPropertyContainerForwarder>(transferBetweenModelView, coreObject);
 

@@ -20,9 +20,9 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic
         {
             
             //Create propertyAdapter
-            DataTypeSettingsComboBoxAdapter dataTypeSettingsComboxboxAdapter = new DataTypeSettingsComboBoxAdapter(coreObject);
+            DataTypeSettingsComboBoxAdapter dataTypeSettingsComboBoxAdapter = new DataTypeSettingsComboBoxAdapter(coreObject);
 
-            ForwarderBase forwarderBaseObj = new ForwarderBase((IPropertyAdapter)dataTypeSettingsComboxboxAdapter);
+            ForwarderBase forwarderBaseObj = new ForwarderBase(dataTypeSettingsComboBoxAdapter);
 
             BaseDataLogic<IPropertyContainerForwarder> dataLogicBaseObj = new BaseDataLogic<IPropertyContainerForwarder>(forwarderBaseObj, coreObject);
             

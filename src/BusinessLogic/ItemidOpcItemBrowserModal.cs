@@ -144,7 +144,6 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic
             {
                 // Getting instance of ServerConnectionManager
                 string lValue = String.Empty;
-                ServerConnectionManager lScmInstance = ServerConnectionManager.SingletonInstance;
 
                 IPropertyAdapter lDataTypeAdapter = m_PropertyContainer["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IDataType.DataType"];
                 if (null != m_PropertyContainer)

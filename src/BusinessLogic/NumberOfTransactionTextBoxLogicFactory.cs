@@ -24,7 +24,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic
             NumberOfTransactionTextBoxAdapter modelUpdator = new NumberOfTransactionTextBoxAdapter(coreObject);
             ForwarderBase transferBetweenModelView = new ForwarderBase(modelUpdator);
 
-            IBusinessLogicConnector businessLogicConnector = (IBusinessLogicConnector)((object)coreObject);
+            IBusinessLogicConnector businessLogicConnector = (IBusinessLogicConnector)coreObject;
             BaseDataLogic<IPropertyContainerForwarder> businessLogic =
                                                        new BaseDataLogic<IPropertyContainerForwarder>(transferBetweenModelView, coreObject);
 

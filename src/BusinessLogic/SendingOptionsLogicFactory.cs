@@ -33,7 +33,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic
 
             SendingOptionsPropertyAdapter sendingOptionsPropertyAdapter = new SendingOptionsPropertyAdapter(coreObject);
 
-            ExtenderBase extenderbaseObj = new ExtenderBase((IPropertyAdapter)sendingOptionsPropertyAdapter);
+            ExtenderBase extenderbaseObj = new ExtenderBase(sendingOptionsPropertyAdapter);
 
             BaseDataLogic<IPropertyContainerExtender> dataLogicBaseObj = new BaseDataLogic<IPropertyContainerExtender>(extenderbaseObj, coreObject);
 

@@ -69,8 +69,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic
 		/// <returns>Returns a collection of values</returns>
 		public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
 		{
-			StandardValuesCollection lSendOption = new StandardValuesCollection(m_Items);
-			return lSendOption;
+			return new StandardValuesCollection(m_Items);
 		}
 
 		/// <summary>

@@ -28,7 +28,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic
             //Create propertyAdapter
             TimeUnitPropertyAdapter timeUnitPropertyAdapter = new TimeUnitPropertyAdapter();
 
-            ForwarderBase forwarderBaseObj = new ForwarderBase((IPropertyAdapter)timeUnitPropertyAdapter);
+            ForwarderBase forwarderBaseObj = new ForwarderBase(timeUnitPropertyAdapter);
 
             BaseDataLogic<IPropertyContainerForwarder> dataLogicBaseObj = new BaseDataLogic<IPropertyContainerForwarder>(forwarderBaseObj, coreObject);
 
@@ -59,8 +59,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic
         {
             get
             {
-                ComboTypeConverter timeUnitTypeConverter = new ComboTypeConverter(CommonHelper.SingletonInstance.UpdateRateUnits, true);
-                return timeUnitTypeConverter;
+                return new ComboTypeConverter(CommonHelper.SingletonInstance.UpdateRateUnits, true);
             }
         }
     }

@@ -36,7 +36,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic
             UpdateRateTextBoxPropertyAdapter updateRateTextBoxPropertyAdapter = new UpdateRateTextBoxPropertyAdapter(
                 timeUnitAdapter, updateRateAdapter);
 
-            ExtenderBase extenderbaseObj = new ExtenderBase((IPropertyAdapter)updateRateTextBoxPropertyAdapter);
+            ExtenderBase extenderbaseObj = new ExtenderBase(updateRateTextBoxPropertyAdapter);
 
             BaseDataLogic<IPropertyContainerExtender> dataLogicBaseObj = new BaseDataLogic<IPropertyContainerExtender>(extenderbaseObj, coreObject);
 
