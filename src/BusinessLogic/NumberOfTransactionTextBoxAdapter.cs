@@ -83,11 +83,11 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic
             PropertyAdapterUpdateEventArgs enabledEventArg = new PropertyAdapterUpdateEventArgs(true, false);
             if (System.Convert.ToBoolean(m_AsynCheckBoxAdapter.PropertyValue, CultureInfo.CreateSpecificCulture("en-US")))
             {
-                m_NumberofTransTextBoxAdapter.PropertyValue = 10;
+                m_NumberofTransTextBoxAdapter.PropertyValue = ViewIDs.Ten;
             }
             else
             {
-                m_NumberofTransTextBoxAdapter.PropertyValue = 0;
+                m_NumberofTransTextBoxAdapter.PropertyValue = ViewIDs.Zero;
             }
             m_PropertyChanged(sender, enabledEventArg);
         }
@@ -109,18 +109,18 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic
             {
                 if (!System.Convert.ToBoolean(m_AsynCheckBoxAdapter.PropertyValue, CultureInfo.CreateSpecificCulture("en-US")))
                 {
-                    return 0;
+                    return ViewIDs.Zero;
                 }
                 if ((m_CoreObject.GetAttributeSet(typeof(INumberOfTransaction), false) as
-                    INumberOfTransaction).NumberOfTransaction <= 0)
+                    INumberOfTransaction).NumberOfTransaction <= ViewIDs.Zero)
                     {
-                        return 1;
+                        return ViewIDs.One;
                     }
 
                     else if ((m_CoreObject.GetAttributeSet(typeof(INumberOfTransaction), false) as
-                    INumberOfTransaction).NumberOfTransaction > 40)
+                    INumberOfTransaction).NumberOfTransaction > ViewIDs.Forty)
                     {
-                        return 40;
+                        return ViewIDs.Forty;
                     }
 
                     else
@@ -143,7 +143,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic
                 if (inputValue != null && !string.IsNullOrEmpty(Convert.ToString(inputValue, CultureInfo.CreateSpecificCulture("en-US"))))
                 {
                     short result = 0;
-                    if (!(Int16.TryParse(Convert.ToString(inputValue, CultureInfo.CreateSpecificCulture("en-US")), out result)) || (result <= 0) || (result > 40))
+                    if (!(Int16.TryParse(Convert.ToString(inputValue, CultureInfo.CreateSpecificCulture("en-US")), out result)) || (result <= ViewIDs.Zero) || (result > ViewIDs.Forty))
                     {
                         errorInfo.ErrorState = ErrorState.Error;
                         errorInfo.ErrorDescription = Common.Resources.COM_ConsumerNumberofTransErrInfoResX;
