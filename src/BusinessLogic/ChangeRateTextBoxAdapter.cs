@@ -139,13 +139,13 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic
                     ((m_CoreObject.GetAttributeSet(
                     typeof(IOPCAndOPCXMLSettingsData), false) as IOPCAndOPCXMLSettingsData).DeadBand),
                     CultureInfo.CreateSpecificCulture("en-US"));
-                if (temp < 0)
+                if (temp < ViewIDs.Zero)
                 {
-                    return (0).ToString(CultureInfo.CreateSpecificCulture("en-US"));
+                    return ViewIDs.Zero.ToString(CultureInfo.CreateSpecificCulture("en-US"));
                 }
-                else if (temp > 100)
+                else if (temp > ViewIDs.Hundred)
                 {
-                    return (100).ToString(CultureInfo.CreateSpecificCulture("en-US"));
+                    return ViewIDs.Hundred.ToString(CultureInfo.CreateSpecificCulture("en-US"));
                 }
                 else
                 {
@@ -169,10 +169,10 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic
                 if (m_PropCont != null &&  
                     m_PropCont[CommonConstants.DataPropertyNameOfDataTransferOptions] != null)
                 {
-                    string Links = Convert.ToString(
+                    string sendingOption = Convert.ToString(
                         m_PropCont[CommonConstants.DataPropertyNameOfDataTransferOptions].PropertyValue,
                         CommonConstants.FormatProviderCultureInfo);
-                    if (Links == SendingOptions.SendChanged.ToString())
+                    if (sendingOption == SendingOptions.SendChanged.ToString())
                     {
                         return true;
                     }
@@ -216,8 +216,8 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic
                 {
                     decimal result;
                     if(!decimal.TryParse(Convert.ToString(inputValue, CultureInfo.CreateSpecificCulture("en-US")), NumberStyles.Number, CultureInfo.CreateSpecificCulture("en-US"), out result)
-                        || result < 0  
-                        || result > 100 )
+                        || result < ViewIDs.Zero  
+                        || result > ViewIDs.Hundred )
                     {
                         errorInfo.ErrorState = ErrorState.ErrorState3; //invalid input
                         errorInfo.ErrorDescription = Common.Resources.COM_SettingsDeadbandErrInfoResX;

@@ -79,10 +79,10 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic
                 if (m_PropCont != null &&
                     m_PropCont[CommonConstants.DataPropertyNameOfDataTransferOptions] != null)
                 {
-                    string strLinks =
+                    string strSendingOption =
                         Convert.ToString(m_PropCont[CommonConstants.DataPropertyNameOfDataTransferOptions].PropertyValue,
                         CultureInfo.CreateSpecificCulture("en-US"));
-                    if (strLinks == SendingOptions.SendAfter.ToString())
+                    if (strSendingOption == SendingOptions.SendAfter.ToString())
                     {
                         return true;
                     }

@@ -65,10 +65,10 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic
 
                 IServiceProvider corServices = (IServiceProvider)m_CoreObject;
 
-                IPropertyContainer m_PropContainer = corServices.GetService(typeof(IPropertyContainer)) as IPropertyContainer;
-                if (m_PropContainer != null)
+                IPropertyContainer propertyContainer = corServices.GetService(typeof(IPropertyContainer)) as IPropertyContainer;
+                if (propertyContainer != null)
                 {
-                    m_PropContainer[CommonConstants.DataPropertyNameOfDataTransferOptions].PropertyValue = Enum.Parse(typeof(SendingOptions), Convert.ToString(value, CultureInfo.CreateSpecificCulture("en-US")));
+                    propertyContainer[CommonConstants.DataPropertyNameOfDataTransferOptions].PropertyValue = Enum.Parse(typeof(SendingOptions), Convert.ToString(value, CultureInfo.CreateSpecificCulture("en-US")));
                 }
             }
         }

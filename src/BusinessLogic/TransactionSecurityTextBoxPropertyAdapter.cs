@@ -34,14 +34,14 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic
         #endregion
 
         #region "CTOR"
-        public TransactionSecurityTextBoxPropertyAdapter(IPropertyAdapter propertyAdap, ICoreObject m_CoreObject, IWorkingContext workingContext)
+        public TransactionSecurityTextBoxPropertyAdapter(IPropertyAdapter propertyAdap, ICoreObject coreObject, IWorkingContext workingContext)
 			: base(propertyAdap)
         {
             m_WorkingContext = workingContext;
 
-            if (m_CoreObject != null)
+            if (coreObject != null)
             {
-                m_ParentCoreObject = m_CoreObject.GetParent();
+                m_ParentCoreObject = coreObject.GetParent();
                 m_ParentCoreObject =
                         m_ParentCoreObject.GetLinkedObject("Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.LinkData.Provider",
                         GetLinkedObjectsFlags.GetTargetLinkedObject | GetLinkedObjectsFlags.InChildHierarchy
@@ -53,7 +53,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic
                 IPropertyAdapter propAdapter =
                     propContainer["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IOPCServerData.OPCServer"];
                 
-                m_Modal = new TransactionSecurityOpcItemBrowserModal(m_CoreObject, m_WorkingContext);
+                m_Modal = new TransactionSecurityOpcItemBrowserModal(coreObject, m_WorkingContext);
             }
         }
 

@@ -54,10 +54,10 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic
                 if (m_PropCont != null && 
                     m_PropCont[CommonConstants.DataPropertyNameOfDataTransferOptions] != null)
                 {
-                    string Links = Convert.ToString(
+                    string sendingOption = Convert.ToString(
                         m_PropCont[CommonConstants.DataPropertyNameOfDataTransferOptions].PropertyValue,
                         CultureInfo.CreateSpecificCulture("en-US"));
-                    if (Links == SendingOptions.SendAfter.ToString())
+                    if (sendingOption == SendingOptions.SendAfter.ToString())
                     {
                         return true;
                     }

@@ -34,7 +34,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic
 		/// </summary>
 		private ICoreObject m_ParentCoreObject;
 		/// <summary>
-		/// Get corUbject
+		/// Get coreObject
 		/// </summary>
 		private IServiceProvider m_CorServices;
 		/// <summary>
@@ -130,10 +130,10 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic
             {
                 if (m_PropContainer != null && m_PropContainer[CommonConstants.DataPropertyNameOfDataTransferOptions] != null)
                 {
-                    string Links = Convert.ToString(
+                    string sendingOption = Convert.ToString(
                         m_PropContainer[CommonConstants.DataPropertyNameOfDataTransferOptions].PropertyValue,
                         CultureInfo.CreateSpecificCulture("en-US"));
-                    if (Links == SendingOptions.SendAfter.ToString())
+                    if (sendingOption == SendingOptions.SendAfter.ToString())
                     {
                         return true;
                     }

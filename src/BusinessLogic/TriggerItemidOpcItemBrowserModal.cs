@@ -36,7 +36,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic
         private string m_DataType               = String.Empty;
         private string m_OpcDaNodeName         = String.Empty;
         private string m_OpcDaClassId          = String.Empty;
-        private string m_StdString              = String.Empty;
+        private string m_OpcDaServerName       = String.Empty;
 
         // To hold the browsed item
         private string m_BrowsedItem = String.Empty;
@@ -95,7 +95,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic
                     m_OpcDaOpcServerConfigAdapter = lBasePropertyContainer["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IOPCServerData.OPCServer"];
                     if (null != m_OpcDaOpcServerConfigAdapter)
                     {
-                        m_StdString = m_OpcDaOpcServerConfigAdapter.PropertyValue.ToString();
+                        m_OpcDaServerName = m_OpcDaOpcServerConfigAdapter.PropertyValue.ToString();
                     }
                     m_OpcDaNodeNameConfigAdapter = lBasePropertyContainer["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IOPCServerData.NodeName"];
                     if (null != m_OpcDaNodeNameConfigAdapter)
@@ -109,7 +109,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic
                     }
 
                    	// initializing the ItemIDBrowserModal control if Null
-                    m_HostedControl = new OpcdaItemBrowser(m_StdString, m_OpcDaNodeName, m_OpcDaClassId, m_CoreObject, m_WorkingContext);
+                    m_HostedControl = new OpcdaItemBrowser(m_OpcDaServerName, m_OpcDaNodeName, m_OpcDaClassId, m_CoreObject, m_WorkingContext);
                     m_HostedControl.OpcRegisterCallBack(new OpcdaItemBrowser.OpcItemBrowserClickCallback(OpcItemSelectedCallbackFunc));
                 }
                 catch (OutOfMemoryException)
@@ -158,7 +158,6 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic
             {
                 // Getting instance of ServerConnectionManager
                 string lValue = String.Empty;
-                String lEmptyString = string.Empty;
 
                 if (m_BrowsedItem.Length != 0)
                 {
@@ -168,7 +167,6 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic
                     IPropertyContainer lPropertyContainer =
                         serviceProvider.GetService(typeof(IPropertyContainer)) as IPropertyContainer;
 
-                    ServerConnectionManager lScmInstance = ServerConnectionManager.SingletonInstance;
 
                     IPropertyAdapter lDataTypeAdapter = lPropertyContainer["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IOPCAndOPCXMLSettingsData.TriggerType"];
                     if (null != lPropertyContainer)
@@ -188,7 +186,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic
                         {
                             if (null != lDataTypeAdapter)
                             {
-                                lDataTypeAdapter.PropertyValue = lEmptyString;                               
+                                lDataTypeAdapter.PropertyValue = string.Empty;                               
                             } 
                         }
                     }

@@ -103,14 +103,14 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.Common
                 consumerXmlNode = srcXMLDocumnet.ImportNode(consumerXmlNode as XmlNode, true);
                 srcXMLDocumnet.AppendChild(consumerXmlNode as XmlNode);
 
-                IOPCServerData providerAttribute =
+                IOPCServerData consumerAttribute =
                                 consumerCoreObject.GetAttributeSet(typeof(IOPCServerData), false) as IOPCServerData;
 
-                if (providerAttribute != null)
+                if (consumerAttribute != null)
                 {
-                    providerAttribute.OPCServer = srcXMLDocumnet.GetElementsByTagName("OPCServer")[0].InnerText;
-                    providerAttribute.NodeName = srcXMLDocumnet.GetElementsByTagName("NodeName")[0].InnerText;
-                    providerAttribute.CLSID = srcXMLDocumnet.GetElementsByTagName("CLSID")[0].InnerText;
+                    consumerAttribute.OPCServer = srcXMLDocumnet.GetElementsByTagName("OPCServer")[0].InnerText;
+                    consumerAttribute.NodeName = srcXMLDocumnet.GetElementsByTagName("NodeName")[0].InnerText;
+                    consumerAttribute.CLSID = srcXMLDocumnet.GetElementsByTagName("CLSID")[0].InnerText;
                 }
 
                 IItemID idAttributes =
@@ -118,7 +118,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.Common
                 idAttributes.ItemID = srcXMLDocumnet.GetElementsByTagName("ItemID")[0].InnerText;
 
                 //Datatype for Consumer Config
-                ServerConnectionManager dataTypeInterfaceCodeCSharp = ServerConnectionManager.SingletonInstance;
+                ServerConnectionManager serverConnectionManager = ServerConnectionManager.SingletonInstance;
                 int dataType = Convert.ToInt32(srcXMLDocumnet.GetElementsByTagName("DataType")[0].InnerText, CultureInfo.CreateSpecificCulture("en-US"));
                 if (dataType == 0)
                 {
@@ -130,7 +130,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.Common
                 {
                     IDataType dataTypeAttributes =
                                     consumerCoreObject.GetAttributeSet(typeof(IDataType), false) as IDataType;
-                    dataTypeAttributes.DataType = dataTypeInterfaceCodeCSharp.DataTypeList()[dataType];
+                    dataTypeAttributes.DataType = serverConnectionManager.DataTypeList()[dataType];
                 }
                 int numberOfTransaction = Convert.ToInt32(srcXMLDocumnet.GetElementsByTagName("NumberTransaction")[0].InnerText, CultureInfo.CreateSpecificCulture("en-US"));
                 
@@ -161,7 +161,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.Common
         public override bool SetProviderSettingsCoreObject(ICoreObject settingsCoreObject,
                                                            IXPathNavigable settingsXmlNode)
         {
-            ServerConnectionManager dataTypeInterfaceCodeCSharp = ServerConnectionManager.SingletonInstance;
+            ServerConnectionManager serverConnectionManager = ServerConnectionManager.SingletonInstance;
             if (settingsCoreObject == null)
             {
                 throw new ArgumentNullException("settingsCoreObject");
@@ -197,7 +197,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.Common
                 {
                     settingsAttribute.DeadBand = Convert.ToInt32(srcXMLDocumnet.GetElementsByTagName("DeadBand")[0].InnerText, CultureInfo.CreateSpecificCulture("en-US"));
                     settingsAttribute.DataTransferOptions = (SendingOptions)Enum.ToObject(typeof(SendingOptions), Convert.ToInt16(srcXMLDocumnet.GetElementsByTagName("DataChangeType")[0].InnerText, CultureInfo.CreateSpecificCulture("en-US")));
-                    settingsAttribute.TriggerType = dataTypeInterfaceCodeCSharp.DataTypeList()[triggerType];
+                    settingsAttribute.TriggerType = serverConnectionManager.DataTypeList()[triggerType];
                     settingsAttribute.TriggerTransItem = Convert.ToString(srcXMLDocumnet.GetElementsByTagName("TransactionItem")[0].InnerText, CultureInfo.CreateSpecificCulture("en-US"));
                 }
                 if (settingsItemAttribute != null)
@@ -222,7 +222,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.Common
         public override bool SetProviderConnectionCoreObject(ICoreObject providerConnectionCoreObject,
                                                              IXPathNavigable providerConnectionXmlNode)
         {
-            ServerConnectionManager dataTypeInterfaceCodeCSharp = ServerConnectionManager.SingletonInstance;
+            ServerConnectionManager serverConnectionManager = ServerConnectionManager.SingletonInstance;
             if (providerConnectionXmlNode == null)
             {
                 throw new ArgumentNullException("providerConnectionXmlNode");
@@ -260,7 +260,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.Common
 
                 IDataType connectionDataType =
                                 providerConnectionCoreObject.GetAttributeSet(typeof(IDataType), false) as IDataType;
-                connectionDataType.DataType = dataTypeInterfaceCodeCSharp.DataTypeList()[datatype];
+                connectionDataType.DataType = serverConnectionManager.DataTypeList()[datatype];
             }
             catch
             {
@@ -294,13 +294,13 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.Common
                 consumerConnectionXmlNode = srcXMLDocumnet.ImportNode(consumerConnectionXmlNode as XmlNode, true);
                 srcXMLDocumnet.AppendChild(consumerConnectionXmlNode as XmlNode);
 
-                IItemID connectionItemAttibute =
+                IItemID connectionItemAttribute =
                                 consumerConnectionCoreObject.GetAttributeSet(typeof(IItemID), false) as IItemID;
-                connectionItemAttibute.ItemID = Convert.ToString(srcXMLDocumnet.GetElementsByTagName("ItemID")[0].InnerText, CultureInfo.CreateSpecificCulture("en-US"));
+                connectionItemAttribute.ItemID = Convert.ToString(srcXMLDocumnet.GetElementsByTagName("ItemID")[0].InnerText, CultureInfo.CreateSpecificCulture("en-US"));
 
 
                 IArrayType connectionType = consumerConnectionCoreObject.GetAttributeSet(typeof(IArrayType), false) as IArrayType;
-                ServerConnectionManager dataTypeInterfaceCodeCSharp = ServerConnectionManager.SingletonInstance;
+                ServerConnectionManager serverConnectionManager = ServerConnectionManager.SingletonInstance;
                 int datatype = Convert.ToInt32(srcXMLDocumnet.GetElementsByTagName("DataType")[0].InnerText, CultureInfo.CreateSpecificCulture("en-US"));
 
                 if (datatype > m_ArrayLimit)
@@ -315,7 +315,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.Common
 
                 IDataType connectionDataType =
                                 consumerConnectionCoreObject.GetAttributeSet(typeof(IDataType), false) as IDataType;
-                connectionDataType.DataType = dataTypeInterfaceCodeCSharp.DataTypeList()[datatype];
+                connectionDataType.DataType = serverConnectionManager.DataTypeList()[datatype];
             }
             catch
             {

@@ -28,10 +28,10 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.Views
 
             if (m_CoreObject != null)
             {
-                IPropertyContainer elem = (IPropertyContainer)(((IServiceProvider)m_CoreObject).GetService(typeof(IPropertyContainer)) as IPropertyContainer);
-                m_PropCont = (IPropertyContainer)(((IServiceProvider)m_CoreObject).GetService(typeof(IPropertyContainer)) as IPropertyContainer);
+                IPropertyContainer propertyContainer = ((IServiceProvider)m_CoreObject).GetService(typeof(IPropertyContainer)) as IPropertyContainer;
+                m_PropCont = ((IServiceProvider)m_CoreObject).GetService(typeof(IPropertyContainer)) as IPropertyContainer;
                 Siemens.Automation.UI.Controls.ErrorProvider.RegisterErrorProvider(this.UpdateTextBox, new Siemens.Automation.UI.Controls.ErrorProvider());
-                if (elem != null)
+                if (propertyContainer != null)
                 {
                     this.UpdateTextBox.Tag = "Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IOPCDataAccessAttributesExt.UpdateTime";
                     this.TimeUnitComboBox.Tag = "Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.ITimeUnit.TimeUnit";
@@ -40,12 +40,12 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.Views
                     this.SendOnlyChangedValuesRadioButton.Tag = "Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IOPCDAAttributesExt.SendingValue##SendChanged";
                     this.SendAlwaysAllValuesRadioButton.Tag = "Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IOPCDAAttributesExt.SendingValue##SendAlwaysAll";
                     this.SendValuesAfterRadioButton.Tag = "Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IOPCDAAttributesExt.SendingValue##SendAfter";
-                    if (elem["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IUpdateTime.UpdateTime"] != null && string.IsNullOrEmpty(elem["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IUpdateTime.UpdateTime"].PropertyValue.ToString()))
+                    if (propertyContainer["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IUpdateTime.UpdateTime"] != null && string.IsNullOrEmpty(propertyContainer["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IUpdateTime.UpdateTime"].PropertyValue.ToString()))
                     {
-                        elem["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IOPCDataAccessAttributesExt.UpdateTime"].PropertyValue = Convert.ToString(1000, CultureInfo.CreateSpecificCulture("en-US"));
+                        propertyContainer["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IOPCDataAccessAttributesExt.UpdateTime"].PropertyValue = Convert.ToString(ViewIDs.Thousand, CultureInfo.CreateSpecificCulture("en-US"));
                     }
                     this.m_ViewAdapter = new ViewAdapter();
-                    this.m_ViewAdapter.CreateFacades(this, elem);
+                    this.m_ViewAdapter.CreateFacades(this, propertyContainer);
                 }
 
                 TextBoxFacade securitytxtbox = new TextBoxFacade(this.ItemForTransactionSecurityTextBox);

@@ -289,13 +289,12 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.Views
         /// <summary>
         /// Call back function which is called by OPC DA Item Browser.
         /// </summary>
-        /// <param name="serverName">ItemID of the Object</param>
+        /// <param name="itemId">ItemID of the Object</param>
         /// <param name="accessRights">AccessRight of the Object</param>
         /// <param name="idataType">DataType of the Object as a string</param>
         /// <param name="array">True is the Object is Arraytype</param>
-        public void OpcItemSelectedCallbackFunc(string serverName, string accessRights, string idataType, bool array)
+        public void OpcItemSelectedCallbackFunc(string itemId, string accessRights, string idataType, bool array)
         {
-            string tempDataType = string.Empty;
 
             if (null == accessRights)
             {
@@ -303,7 +302,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.Views
             }
 
             ////Update Attributes ItemID based on accessRights.
-            if (!string.IsNullOrEmpty(serverName))
+            if (!string.IsNullOrEmpty(itemId))
             {
                 ////Check whether the OPCDA connection is a provider connection
                 if (this.m_IsProvider)
@@ -311,14 +310,14 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.Views
                     ////Check whether the OPCDA connection accessRights can be writable
                     if (!accessRights.Equals("writable"))
                     {
-                        this.m_OpcDaItemIdMappingConfigAdapter.PropertyValue = serverName;
+                        this.m_OpcDaItemIdMappingConfigAdapter.PropertyValue = itemId;
                     }
                 }
                 else
                 {
                     if (!accessRights.Equals("readable"))
                     {
-                        this.m_OpcDaItemIdMappingConfigAdapter.PropertyValue = serverName;
+                        this.m_OpcDaItemIdMappingConfigAdapter.PropertyValue = itemId;
                     }
                 }
             }
@@ -330,7 +329,6 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.Views
             ////Update Attributes DataType and ArrayType based on accessRights.
             if (!string.IsNullOrEmpty(idataType) && idataType.Length != 0)
             {
-                tempDataType = idataType;
 
                 ////Update the Attributes DataType and ArrayType if the OPCDA connection is a provider connection
                 if (this.m_IsProvider)
@@ -352,7 +350,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.Views
             }
             else
             {
-                this.m_OpcDaDataTypeMappingConfigAdapter.PropertyValue = tempDataType;
+                this.m_OpcDaDataTypeMappingConfigAdapter.PropertyValue = string.Empty;
                 this.m_PropertyContainer["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IArrayType.ArrayType"].PropertyValue = false;
             }
 
