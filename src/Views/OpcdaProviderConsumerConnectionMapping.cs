@@ -336,7 +336,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.Views
                     if (!accessRights.Equals("writable"))
                     {
                         ////Update the Attributes
-                        this.ConsumerConnectionSelectedItem(idataType, array);
+                        this.ConnectionSelectedItem(idataType, array);
                     }
                 }
                 else
@@ -344,7 +344,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.Views
                     if (!accessRights.Equals("readable"))
                     {
                         ////Update the Attributes
-                        this.ConsumerConnectionSelectedItem(idataType, array);
+                        this.ConnectionSelectedItem(idataType, array);
                     }
                 }
             }
@@ -366,11 +366,11 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.Views
         }
 
         /// <summary>
-        /// Consumers the connection selected item.
+        /// Sets the data type and array flag of the connection's selected item.
         /// </summary>
         /// <param name="dataType">Type of the data.</param>
         /// <param name="array">if set to <c>true</c> [array].</param>
-        private void ConsumerConnectionSelectedItem(string dataType, bool array)
+        private void ConnectionSelectedItem(string dataType, bool array)
         {
             this.m_PropertyContainer["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IArrayType.ArrayType"].PropertyValue = array;
             this.m_OpcDaDataTypeMappingConfigAdapter.PropertyValue = dataType;
