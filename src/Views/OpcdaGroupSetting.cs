@@ -29,7 +29,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.Views
             if (m_CoreObject != null)
             {
                 IPropertyContainer propertyContainer = ((IServiceProvider)m_CoreObject).GetService(typeof(IPropertyContainer)) as IPropertyContainer;
-                m_PropCont = ((IServiceProvider)m_CoreObject).GetService(typeof(IPropertyContainer)) as IPropertyContainer;
+                m_PropCont = propertyContainer;
                 Siemens.Automation.UI.Controls.ErrorProvider.RegisterErrorProvider(this.UpdateTextBox, new Siemens.Automation.UI.Controls.ErrorProvider());
                 if (propertyContainer != null)
                 {
