@@ -2,6 +2,7 @@ using System.Windows.Forms;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Welrator.Hmi.WinCCIDB.Common;
 using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData;
+using Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic;
 using Xunit;
 
 namespace OPCDataAccess.Tests
@@ -85,6 +86,9 @@ namespace OPCDataAccess.Tests
                 asyncWrite.Checked = false;
                 Assert.Equal(0, transactions.NumberOfTransaction);
                 Assert.False(numberBox.Enabled);
+
+                IAsyncWrite asyncWriteData = (IAsyncWrite)harness.Model.Consumer.GetAttributeSet(typeof(IAsyncWrite));
+                ViewHarness.AssertEachListenerToldOnce(new NumberOfTransactionTextBoxAdapter(harness.Model.Consumer), () => asyncWriteData.AsyncWrite = !asyncWriteData.AsyncWrite, true);
             }
         }
     }

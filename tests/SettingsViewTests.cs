@@ -1,9 +1,13 @@
+using System;
 using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
+using Siemens.Automation.Basics.DataBinding;
+using Siemens.Automation.ObjectFrame;
 using Siemens.Welrator.Hmi.WinCCIDB.Common;
 using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common;
 using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData;
+using Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic;
 using Xunit;
 
 namespace OPCDataAccess.Tests
@@ -75,6 +79,28 @@ namespace OPCDataAccess.Tests
                 ViewHarness.Find<RadioButton>(view, "SendOnlyChangedValuesRadioButton").Checked = true;
                 Assert.True(ViewHarness.Find<Control>(view, "ChangeRateTextBox").Enabled);
                 Assert.All(trigger, name => Assert.False(ViewHarness.Find<Control>(view, name).Enabled));
+            }
+        }
+
+        [Fact]
+        public void SettingsLogicTellsEachListenerOnceAndNoneThatLeft()
+        {
+            using (ViewHarness harness = new ViewHarness())
+            {
+                CoreObject settings = harness.Model.Settings;
+                IPropertyContainer container = (IPropertyContainer)((IServiceProvider)settings).GetService(typeof(IPropertyContainer));
+                IOPCAndOPCXMLSettingsData data = (IOPCAndOPCXMLSettingsData)settings.GetAttributeSet(typeof(IOPCAndOPCXMLSettingsData));
+                IUpdateTime updateTime = (IUpdateTime)settings.GetAttributeSet(typeof(IUpdateTime));
+                Action sendingOption = () => data.DataTransferOptions = data.DataTransferOptions == SendingOptions.SendAfter ? SendingOptions.SendChanged : SendingOptions.SendAfter;
+                Action update = () => updateTime.UpdateTime = updateTime.UpdateTime == "2000" ? "3000" : "2000";
+                const string ModelData = "Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.";
+
+                ViewHarness.AssertEachListenerToldOnce(new ChangeRateTextBoxAdapter(settings), sendingOption, true);
+                ViewHarness.AssertEachListenerToldOnce(new DataTypeSettingsComboBoxAdapter(settings), sendingOption, true);
+                ViewHarness.AssertEachListenerToldOnce(new TriggerValueTextBoxPropertyAdapter(container[ModelData + "ITriggerValue.TriggerValue"], settings), sendingOption, true);
+                ViewHarness.AssertEachListenerToldOnce(new TriggerConfirmationValueTextBoxPropertyAdapter(container[ModelData + "ITriggerItemAndConfirmation.TriggerConfirmation"], settings), sendingOption, false);
+                ViewHarness.AssertEachListenerToldOnce(new TriggerItemIdTextBoxPropertyAdapter(container[ModelData + "ITriggerItemAndConfirmation.TriggerItem"], settings, null), sendingOption, false);
+                ViewHarness.AssertEachListenerToldOnce(new UpdateRateTextBoxPropertyAdapter(container[ModelData + "ITimeUnit.TimeUnit"], container[ModelData + "IUpdateTime.UpdateTime"]), update, true);
             }
         }
 

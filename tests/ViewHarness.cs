@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using OPCDataAccess.Example;
+using Siemens.Automation.Basics.DataBinding;
 using Siemens.Automation.FrameApplication;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.ObjectFrame.Meta;
@@ -91,6 +92,32 @@ namespace OPCDataAccess.Tests
             timer.Start();
             action();
             timer.Dispose();
+        }
+
+        /// <summary>
+        /// Two listeners subscribe to the adapter: the change reaches each once, and after both
+        /// have left it reaches neither. Where the adapter counts a listener added twice once, that
+        /// listener then leaves with one remove.
+        /// </summary>
+        public static void AssertEachListenerToldOnce(IPropertyAdapter adapter, Action change, bool addedTwiceCountsOnce)
+        {
+            int told = 0;
+            EventHandler<PropertyAdapterUpdateEventArgs> first = (sender, e) => told += 1;
+            EventHandler<PropertyAdapterUpdateEventArgs> second = (sender, e) => told += 10;
+            adapter.PropertyChanged += first;
+            adapter.PropertyChanged += second;
+            change();
+            Assert.Equal(11, told);
+            adapter.PropertyChanged -= first;
+            adapter.PropertyChanged -= second;
+            if (addedTwiceCountsOnce)
+            {
+                adapter.PropertyChanged += first;
+                adapter.PropertyChanged += first;
+                adapter.PropertyChanged -= first;
+            }
+            change();
+            Assert.Equal(11, told);
         }
 
         public void Dispose()

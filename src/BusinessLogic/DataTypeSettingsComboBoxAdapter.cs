@@ -108,14 +108,17 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic
         {
             add
             {
+                if (m_PropertyChanged == null)
+                {
+                    m_OpcdaSendingOptionAdap.PropertyChanged += new EventHandler<PropertyAdapterUpdateEventArgs>(SendingOptionChanged);
+                    m_OpcdaTriggerItemIDAdap.PropertyChanged += new EventHandler<PropertyAdapterUpdateEventArgs>(ItemIDChanged);
+                }
                 if (m_PropertyChanged == null
                    || m_PropertyChanged.GetInvocationList() == null
                    || !m_PropertyChanged.GetInvocationList().Contains(value))
                 {
                     m_PropertyChanged += value;
                 }
-                m_OpcdaSendingOptionAdap.PropertyChanged += new EventHandler<PropertyAdapterUpdateEventArgs>(SendingOptionChanged);
-                m_OpcdaTriggerItemIDAdap.PropertyChanged += new EventHandler<PropertyAdapterUpdateEventArgs>(ItemIDChanged);
 
             }
             remove
@@ -124,8 +127,11 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic
                 {
                     m_PropertyChanged -= value;
                 }
-                m_OpcdaSendingOptionAdap.PropertyChanged -= new EventHandler<PropertyAdapterUpdateEventArgs>(SendingOptionChanged);
-                m_OpcdaTriggerItemIDAdap.PropertyChanged -= new EventHandler<PropertyAdapterUpdateEventArgs>(ItemIDChanged);
+                if (m_PropertyChanged == null)
+                {
+                    m_OpcdaSendingOptionAdap.PropertyChanged -= new EventHandler<PropertyAdapterUpdateEventArgs>(SendingOptionChanged);
+                    m_OpcdaTriggerItemIDAdap.PropertyChanged -= new EventHandler<PropertyAdapterUpdateEventArgs>(ItemIDChanged);
+                }
             }
         }
 

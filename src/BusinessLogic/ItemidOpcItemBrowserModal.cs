@@ -100,6 +100,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic
                 catch (OutOfMemoryException)
                 {
                     m_BrowserControl = null;
+                    throw;
                 }
             }
             

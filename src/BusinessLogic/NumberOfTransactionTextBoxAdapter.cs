@@ -62,8 +62,11 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic
                     m_PropertyChanged.GetInvocationList() == null ||
                     !m_PropertyChanged.GetInvocationList().Contains(value))
                 {
-                    m_AsynCheckBoxAdapter.PropertyChanged += new EventHandler<PropertyAdapterUpdateEventArgs>
-                        (enableMaxTransactionTextBox_PropertyChanged);
+                    if (m_PropertyChanged == null)
+                    {
+                        m_AsynCheckBoxAdapter.PropertyChanged += new EventHandler<PropertyAdapterUpdateEventArgs>
+                            (enableMaxTransactionTextBox_PropertyChanged);
+                    }
                     m_PropertyChanged += value;
                 }
             }
@@ -72,8 +75,11 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic
                 if (m_PropertyChanged != null)
                 {
                     m_PropertyChanged -= value;
-                    m_AsynCheckBoxAdapter.PropertyChanged -= new EventHandler<PropertyAdapterUpdateEventArgs>
-                        (enableMaxTransactionTextBox_PropertyChanged);
+                    if (m_PropertyChanged == null)
+                    {
+                        m_AsynCheckBoxAdapter.PropertyChanged -= new EventHandler<PropertyAdapterUpdateEventArgs>
+                            (enableMaxTransactionTextBox_PropertyChanged);
+                    }
                 }
             }
         }

@@ -111,6 +111,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic
                 catch (OutOfMemoryException)
                 {
                     m_HostedControl = null;
+                    throw;
                 }
             }
             

@@ -80,13 +80,19 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic
         {
             add
             {
-                ((ICoreObjectEvents)m_CoreObject).ObjectChangedEvent += new ObjectChangedEventHandler(ObjectChangedEvent);
+                if (m_PropertyChanged == null)
+                {
+                    ((ICoreObjectEvents)m_CoreObject).ObjectChangedEvent += new ObjectChangedEventHandler(ObjectChangedEvent);
+                }
                 m_PropertyChanged += value;
             }
             remove
             {
                 m_PropertyChanged -= value;
-                ((ICoreObjectEvents)m_CoreObject).ObjectChangedEvent -= new ObjectChangedEventHandler(ObjectChangedEvent);
+                if (m_PropertyChanged == null)
+                {
+                    ((ICoreObjectEvents)m_CoreObject).ObjectChangedEvent -= new ObjectChangedEventHandler(ObjectChangedEvent);
+                }
 
             }
         }

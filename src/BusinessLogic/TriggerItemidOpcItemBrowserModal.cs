@@ -115,6 +115,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic
                 catch (OutOfMemoryException)
                 {
                     m_HostedControl = null;
+                    throw;
                 }
             }
                        

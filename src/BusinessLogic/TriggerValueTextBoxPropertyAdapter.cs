@@ -91,13 +91,16 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic
         {
             add
             {
+                if (m_PropertyChanged == null)
+                {
+                    m_OpcdaSendingOptionAdap.PropertyChanged += new EventHandler<PropertyAdapterUpdateEventArgs>(SendingOptionChanged);
+                }
                 if (m_PropertyChanged == null
                    || m_PropertyChanged.GetInvocationList() == null
                    || !m_PropertyChanged.GetInvocationList().Contains(value))
                 {
                     m_PropertyChanged += value;
                 }
-                m_OpcdaSendingOptionAdap.PropertyChanged += new EventHandler<PropertyAdapterUpdateEventArgs>(SendingOptionChanged);
             }
             remove
             {
@@ -105,7 +108,10 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic
                 {
                     m_PropertyChanged -= value;
                 }
-                m_OpcdaSendingOptionAdap.PropertyChanged -= new EventHandler<PropertyAdapterUpdateEventArgs>(SendingOptionChanged);
+                if (m_PropertyChanged == null)
+                {
+                    m_OpcdaSendingOptionAdap.PropertyChanged -= new EventHandler<PropertyAdapterUpdateEventArgs>(SendingOptionChanged);
+                }
             }
         }
 

@@ -57,13 +57,13 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic
 			add
 			{
 				// Check this adapter active or not by checking dynamically property
-				if (ThisAdapter != null)
+				if (ThisAdapter != null && m_PropertyChanged == null)
 				{
 					ThisAdapter.PropertyChanged += ThisAdapterPropertyChanged;
 				}
 
 				// Check the time unit adapter active or not by checking dynamically property
-                if (m_TimeUnitAdapter != null)
+                if (m_TimeUnitAdapter != null && m_PropertyChanged == null)
 				{
                     m_TimeUnitAdapter.PropertyChanged += ThisAdapterPropertyChanged;
 				}
@@ -82,13 +82,13 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic
 				}
 
 				// Check the time unit adapter active or not by checking dynamically property
-				if (m_TimeUnitAdapter != null)
+				if (m_TimeUnitAdapter != null && m_PropertyChanged == null)
 				{
                     m_TimeUnitAdapter.PropertyChanged -= ThisAdapterPropertyChanged;
 				}
 
 				// Check this adapter active or not by checking dynamically property
-				if (ThisAdapter != null)
+				if (ThisAdapter != null && m_PropertyChanged == null)
 				{
 					ThisAdapter.PropertyChanged -= ThisAdapterPropertyChanged;
 				}
