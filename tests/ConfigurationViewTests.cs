@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Welrator.Hmi.WinCCIDB.Common;
@@ -30,6 +31,16 @@ namespace OPCDataAccess.Tests
 
                 ViewHarness.Find<TextBox>(view, "NodeNameTextBox").Text = "PLANT-PC2";
                 Assert.Equal("PLANT-PC2", server.NodeName);
+
+                // a node name typed in the browser without Browse is not the node of the listed servers
+                ViewHarness.WhileModal(ViewHarness.Find<TextBox>(view, "OpcServerTextBox").Controls.OfType<Button>().Single().PerformClick, dialog =>
+                {
+                    ViewHarness.Find<TextBox>(dialog, "NodeNameTextBox").Text = "PLANT-PC2";
+                    ViewHarness.Find<ListView>(dialog, "ServerListView").Items[1].Selected = true;
+                    dialog.DialogResult = DialogResult.OK;
+                });
+                Assert.Equal("Matrikon.OPC.Simulation.1", server.OPCServer);
+                Assert.Equal("localhost", server.NodeName);
             }
         }
 

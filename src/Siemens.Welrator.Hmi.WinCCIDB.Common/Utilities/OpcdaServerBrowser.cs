@@ -20,6 +20,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Utilities
         private readonly Button m_BrowseButton;
         private readonly ListView m_ServerListView;
         private OpcServerBrowserCallback m_Callback;
+        private string m_BrowsedNodeName;
 
         #endregion
 
@@ -75,7 +76,8 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Utilities
         #region Private Methods
 
         /// <summary>
-        /// Lists the servers of the node in the node name text box.
+        /// Lists the servers of the node in the node name text box, and keeps that node for the
+        /// selected server.
         /// </summary>
         private void FillServers()
         {
@@ -83,7 +85,8 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Utilities
             try
             {
                 m_ServerListView.Items.Clear();
-                foreach (OpcServerInfo server in OpcDaServerSpace.GetServers(m_NodeNameTextBox.Text.Trim()))
+                m_BrowsedNodeName = m_NodeNameTextBox.Text.Trim();
+                foreach (OpcServerInfo server in OpcDaServerSpace.GetServers(m_BrowsedNodeName))
                 {
                     ListViewItem listItem = new ListViewItem(new[] { server.Name, server.ClsId });
                     listItem.Tag = server;
@@ -110,7 +113,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Utilities
             OpcServerInfo server = m_ServerListView.SelectedItems[0].Tag as OpcServerInfo;
             if (server != null && m_Callback != null)
             {
-                m_Callback(server.Name, m_NodeNameTextBox.Text.Trim(), server.ClsId);
+                m_Callback(server.Name, m_BrowsedNodeName, server.ClsId);
             }
         }
 
