@@ -1,12 +1,15 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Xml;
 using OpcDa.StandIn;
 using Siemens.Automation.FrameApplication;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.ObjectFrame.Meta;
+
+[assembly: InternalsVisibleTo("OPCDataAccess.Tests")]
 
 namespace OPCDataAccess.Example
 {
@@ -67,9 +70,10 @@ namespace OPCDataAccess.Example
         }
 
         /// <summary>
-        /// The window: the objects on the left, the opened view on the right.
+        /// The window: the objects on the left, the opened view on the right; a view that another
+        /// replaces is disposed.
         /// </summary>
-        private static Form CreateWindow(ExampleModel model, EngineeringHost host)
+        internal static Form CreateWindow(ExampleModel model, EngineeringHost host)
         {
             Form window = new Form { Text = "OPC DataAccess - example host", Size = new Size(1280, 760) };
             Panel viewPanel = new Panel { Dock = DockStyle.Fill, AutoScroll = true };
@@ -80,7 +84,10 @@ namespace OPCDataAccess.Example
             }
             host.ViewOpened += (sender, e) =>
             {
-                viewPanel.Controls.Clear();
+                while (viewPanel.Controls.Count > 0)
+                {
+                    viewPanel.Controls[0].Dispose();
+                }
                 e.View.Dock = DockStyle.Fill;
                 viewPanel.Controls.Add(e.View);
                 window.Text = "OPC DataAccess - " + e.ViewName;

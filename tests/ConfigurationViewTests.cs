@@ -1,6 +1,9 @@
 using System.Linq;
 using System.Windows.Forms;
+using OPCDataAccess.Example;
+using Siemens.Automation.FrameApplication;
 using Siemens.Automation.ObjectFrame;
+using Siemens.Automation.ObjectFrame.Meta;
 using Siemens.Welrator.Hmi.WinCCIDB.Common;
 using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData;
 using Siemens.Welrator.Hmi.WinCCIDB.OPCDataAccess.BusinessLogic;
@@ -41,6 +44,22 @@ namespace OPCDataAccess.Tests
                 });
                 Assert.Equal("Matrikon.OPC.Simulation.1", server.OPCServer);
                 Assert.Equal("localhost", server.NodeName);
+            }
+        }
+
+        [Fact]
+        public void ExampleHostDisposesTheViewThatAnotherReplaces()
+        {
+            Registration registration = Registration.Load(Program.RegistrationFile);
+            ExampleModel model = new ExampleModel(registration);
+            EngineeringHost host = new EngineeringHost(registration);
+            Control firstView = null;
+            host.ViewOpened += (sender, e) => firstView = firstView ?? e.View;
+            using (Program.CreateWindow(model, host))
+            {
+                host.EditObject(model.Provider);
+                host.EditObject(model.Consumer);
+                Assert.True(firstView.IsDisposed);
             }
         }
 
